@@ -1,0 +1,39 @@
+using System;
+using System.Reflection;
+
+
+namespace DRADANOR.LibDomain.Attributes
+{
+    /// <summary>
+    /// Marker for types; only its presence matters.
+    /// </summary>
+    public class ConvertJsonAttribute : Attribute
+    {
+        public ConvertJsonAttribute() { }
+    }
+
+    public static class ConvertJsonExtensions
+    {
+        public static ConvertJsonAttribute GetConvertJsonAttr(this System.Type type)
+        {
+            var attr = type.GetCustomAttribute<ConvertJsonAttribute>();
+            return attr;
+        }
+
+        public static bool IsConvertJson(this System.Type type)
+        {
+            var attr = GetConvertJsonAttr(type);
+            return attr != null;
+        }
+
+        /// <summary>
+        /// A null object yields false instead of throwing.
+        /// </summary>
+        public static bool IsConvertJson(this object obj)
+        {
+            var attr = obj != null ? GetConvertJsonAttr(obj.GetType()) : default;
+            return attr != null;
+
+        }
+    }
+}

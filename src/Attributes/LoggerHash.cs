@@ -1,0 +1,9 @@
+namespace DRADANOR.LibDomain.Attributes
+{
+	public enum LoggerHash
+	{
+		None,
+		IdValue,
+		Value
+	}
+}

@@ -1,0 +1,11 @@
+namespace DRADANOR.LibDomain.Attributes
+{
+	public enum LoggerPart
+	{
+		None,
+		Code,
+		Detail,
+		Option,
+		Message
+	}
+}

@@ -1,0 +1,8 @@
+namespace DRADANOR.LibDomain.Consumers
+{
+	public enum AuthType
+	{
+		Genere,
+		Renove
+	}
+}

@@ -1,0 +1,13 @@
+using DRADANOR.LibDomain.Extensions;
+
+namespace DRADANOR.LibDomain.Consumers
+{
+    public static class AuthTypeExtensions
+    {
+        /// <summary>
+        /// None counts as generating credentials; only Renove counts as renewal.
+        /// </summary>
+        public static bool IsGenere(this AuthType type) => type.In(AuthType.None);
+        public static bool IsRenove(this AuthType type) => type.In(AuthType.Renove);
+    }
+}

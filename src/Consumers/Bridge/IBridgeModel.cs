@@ -1,0 +1,12 @@
+namespace DRADANOR.LibDomain.Consumers.Bridge
+{
+	public interface IBridgeModel
+	{
+		public interface Data
+        {
+			string node { get; set; }
+			string data { get; set; }
+			string dataType { get; set; }
+		}
+    }
+}

@@ -1,0 +1,9 @@
+namespace DRADANOR.LibDomain.Consumers
+{
+	public enum ClientAuthType
+	{
+		NotInf,
+		Basic,
+		OAuth
+	}
+}

@@ -1,0 +1,9 @@
+namespace DRADANOR.LibDomain.Consumers
+{
+	public enum ConsumerStatus
+	{
+		Exec,
+		Fail,
+		Find
+	}
+}

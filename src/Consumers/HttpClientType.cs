@@ -1,0 +1,10 @@
+namespace DRADANOR.LibDomain.Consumers
+{
+	public enum HttpClientType
+	{
+		Transient,
+		Scoped,
+		Singleton,
+		PerSite
+	}
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace DRADANOR.LibDomain.Consumers
+{
+	public interface IConsumerAction
+	{
+		Dictionary<string, string> GetNameSpaces();
+		Dictionary<string, string> GetHeadersContent();
+	}
+}

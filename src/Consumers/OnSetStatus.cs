@@ -1,0 +1,4 @@
+namespace DRADANOR.LibDomain.Consumers
+{
+	public delegate bool OnSetStatus(IConsumerResp model, IConsumerReq consumer);
+}

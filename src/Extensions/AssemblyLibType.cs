@@ -1,0 +1,10 @@
+namespace DRADANOR.LibDomain.Extensions
+{
+    public enum AssemblyLibType
+    {
+        NotInformed,
+        Domain,
+        Infrastructure,
+        LibDomain
+    }
+}

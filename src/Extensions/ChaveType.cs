@@ -1,0 +1,7 @@
+namespace DRADANOR.LibDomain.Extensions
+{
+	public enum ChaveType
+	{
+		Guid, Time, Tick
+	}
+}

@@ -1,0 +1,7 @@
+namespace DRADANOR.LibDomain.Extensions
+{
+	public enum EmailSendResp
+	{
+		None, Send, Succ, Fail, Canc
+	}
+}

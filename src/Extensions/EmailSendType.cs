@@ -1,0 +1,7 @@
+namespace DRADANOR.LibDomain.Extensions
+{
+	public enum EmailSendType
+	{
+		TO, CC, CCO
+	}
+}

@@ -1,0 +1,10 @@
+namespace DRADANOR.LibDomain.Extensions
+{
+    public enum EnumValueModelType
+    {
+        GroupTypeLib,
+        MenuTypeLib,
+        ParamTypeLib,
+        ValueTypeLib
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using DRADANOR.LibDomain.Extensions;
+
+namespace DRADANOR.LibDomain.Extensions
+{
+    public static class FileNameExtensions
+    {
+        /// <summary>
+        /// Inserts a UTC timestamp before the extension, e.g. "a/log.txt" becomes
+        /// "a/log.20240101_120000.txt", optionally inside pathSub. Every occurrence of the
+        /// extension text in the name is removed, not only the last one.
+        /// </summary>
+        public static string GetFileNameDate(this string fileNamePar, string filePathPar = null, string pathSub = null)
+        {
+            var filePath = filePathPar ?? Path.GetDirectoryName(fileNamePar);
+            var extension = Path.GetExtension(fileNamePar);
+            var fileName = string.IsNullOrEmpty(extension)
+                ? Path.GetFileName(fileNamePar)
+                : Path.GetFileName(fileNamePar).Replace(extension, "");
+
+            if (pathSub.NotDefault())
+            {
+                filePath = Path.Combine(filePath, pathSub);
+            }
+
+            var dateHour = DateTime.UtcNow.ToString("yyyyMMdd_HHmmss");
+            var result = Path.Combine(filePath, fileName + "." + dateHour + extension);
+            
+            return result;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+using System;
+
+namespace DRADANOR.LibDomain.Extensions
+{
+    public delegate bool FuncValueProp<TAttr>(TAttr attr) where TAttr : Attribute;
+}

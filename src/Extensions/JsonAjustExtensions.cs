@@ -1,0 +1,48 @@
+using System.Linq;
+using System.Text.Json;
+
+namespace DRADANOR.LibDomain.Extensions;
+
+public static class JsonAjustExtensions
+{
+  /// <summary>
+  /// Well-formed, non-empty JSON only has empty arrays and objects nulled; anything else is cut to
+  /// its outer brackets.
+  /// </summary>
+  public static string AjustJson(this string json)
+  {
+    if (json.IsJson()) return json.AjustJsonIntro();
+    return json?.AjustJsonStart().AjustJsonEnd();
+  }
+  private static string AjustJsonStart(this string json)
+  {
+    if (json.NotEmpty())
+    {
+      foreach (var start in _starts)
+        if (json.IndexOf(start) > -1) return json.Substring(json.IndexOf(start));
+    }
+    return json;
+  }
+  private static string AjustJsonEnd(this string json)
+  {
+    if (json.NotEmpty())
+    {
+      foreach (var end in _ends)
+        if (json.LastIndexOf(end) > -1) return json.Substring(0, json.LastIndexOf(end) + 1);
+    }
+    return json;
+  }
+  private static string AjustJsonIntro(this string json)
+  {
+    if (json.NotEmpty())
+    {
+      foreach (var _intro in _intros)
+        if (json.Contains(_intro)) json = json.Replace(_intro, @""":null");
+    }
+    return json;
+  }
+  private static string[] _starts = new[] { "[", "{" };
+  private static string[] _ends = new[] { "]", "}" };
+  private static string[] _intros = new[] { @""":[]", @""":{}" };
+
+}

@@ -1,0 +1,9 @@
+namespace DRADANOR.LibDomain.Extensions
+{
+    public enum LifeStyleType
+    {
+        Singleton,
+        PerScoped,
+        Transient
+    }
+}

@@ -1,0 +1,8 @@
+namespace DRADANOR.LibDomain.Extensions
+{
+	public enum MessageModelType
+	{
+		Info,
+		Erro
+	}
+}

@@ -1,0 +1,11 @@
+namespace DRADANOR.LibDomain.Extensions
+{
+    public enum NavegType
+    {
+        Def,
+        Ini,
+        Cur,
+        Fin,
+        Not
+    }
+}

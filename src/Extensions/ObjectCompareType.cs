@@ -1,0 +1,10 @@
+namespace DRADANOR.LibDomain.Extensions
+{
+	public enum ObjectCompareType
+	{
+		None,
+		List,
+		Value,
+		Clas
+	}
+}

@@ -1,0 +1,8 @@
+namespace DRADANOR.LibDomain.Extensions
+{
+	public enum RateType
+	{
+		Comp,
+		Samp
+	}
+}

@@ -1,0 +1,8 @@
+namespace DRADANOR.LibDomain.Extensions
+{
+	public enum RepasseType
+	{
+		All,
+		Value, List, Obj
+	}
+}

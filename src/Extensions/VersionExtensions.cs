@@ -1,0 +1,28 @@
+using System.Linq;
+using System.Reflection;
+using DRADANOR.LibDomain.Loggers;
+
+namespace DRADANOR.LibDomain.Extensions
+{
+  public static class VersionExtensions
+  {
+    #region " Get Version"
+
+    public static string GetVersion(this object obj)
+    {
+        Assembly[] assemblies = new Assembly[] {
+            Assembly.GetCallingAssembly(),
+            Assembly.GetEntryAssembly(),
+            Assembly.GetExecutingAssembly(),
+            obj.GetType().Assembly
+        };
+
+        var message = assemblies.Select(assembly => $"{assembly.GetName().Name} -> {assembly.GetName().Version}");
+
+        var input = string.Join("\n", message);
+        Logger.Info($"version\n{input}");
+        return input;
+    }
+    #endregion
+  }
+}

@@ -1,0 +1,8 @@
+namespace DRADANOR.LibDomain.Informations
+{
+	public enum SystemType
+	{
+		Windows,
+		Linux
+	}
+}

@@ -1,0 +1,7 @@
+namespace DRADANOR.LibDomain.Interfaces
+{
+	public interface IAbstractOption
+	{
+		string[] Projects { get; }
+	}
+}

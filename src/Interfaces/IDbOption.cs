@@ -1,0 +1,7 @@
+namespace DRADANOR.LibDomain.Interfaces
+{
+	public interface IDbOption
+	{
+		string[] Projects { get; set; }
+	}
+}

@@ -1,0 +1,7 @@
+namespace DRADANOR.LibDomain.Interfaces
+{
+	public interface IDbQuery
+	{
+		bool UseOption { get; set; }
+	}
+}

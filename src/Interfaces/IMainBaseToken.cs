@@ -1,0 +1,7 @@
+namespace DRADANOR.LibDomain.Interfaces
+{
+	public interface IMainBaseToken
+	{
+		string GetToken(IDbToken dbToken);
+	}
+}

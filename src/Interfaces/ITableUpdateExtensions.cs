@@ -1,0 +1,29 @@
+namespace DRADANOR.LibDomain.Interfaces
+{
+    using System;
+
+    using DRADANOR.LibDomain.Extensions;
+
+    public static class ITableUpdateExtensions
+    {
+        /// <summary>
+        /// Overwrites Id with the given value, which may be null.
+        /// </summary>
+        public static void ComId<TEntity>(this TEntity tableUpdate, string id = null!)
+            where TEntity : ITableUpdate
+        {
+            tableUpdate.Id = id;
+        }
+
+        public static void ComIdNew<TEntity>(this TEntity tableUpdate, string id = null!)
+            where TEntity : ITableUpdate
+        {
+            tableUpdate = tableUpdate ?? (TEntity)Activator.CreateInstance(typeof(TEntity));
+
+            // A null, empty or whitespace-only id is replaced by a newly generated guid, so an Id
+            // is always assigned.
+            var idtry = !string.IsNullOrWhiteSpace(id) ? id : GuidExtensions.GetGuid();
+            tableUpdate.Id = idtry;
+        }
+    }
+}

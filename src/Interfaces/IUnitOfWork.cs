@@ -1,0 +1,8 @@
+namespace DRADANOR.LibDomain.Interfaces
+{
+	public interface IUnitOfWork
+	{
+		bool Commit();
+		void RollBack();
+	}
+}

@@ -1,0 +1,7 @@
+namespace DRADANOR.LibDomain.Models
+{
+	public enum CertHostType
+	{
+		Crt, Pfx, Pem
+	}
+}

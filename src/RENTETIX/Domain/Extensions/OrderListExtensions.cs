@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DRADANOR.LibDomain;
+using DRADANOR.LibDomain.Extensions;
+
+namespace RENTETIX.Domain.Extensions
+{
+    public static class OrderTypeExtensions
+    {
+        public static bool IsDesc(this OrderType type) => type.Equals(OrderType.Desc);
+    }
+
+    public static class OrderListExtensions
+    {
+        public static List<TItem> GetOrderListAsc<TItem>(this List<TItem> list, string order) {
+            var result = list.GetOrderList(order, OrderType.Asc);
+            return result;
+        }
+        public static List<TItem> GetOrderListDesc<TItem>(this List<TItem> list, string order) {
+            var result = list.GetOrderList(order, OrderType.Desc);
+            return result;
+        }
+
+        /// <summary>
+        /// Sorts by one or more comma-separated field names; a leading "-" on a name sorts that key
+        /// descending. A null list or null order returns the list unchanged.
+        /// </summary>
+        public static List<TItem> GetOrderList<TItem>(this List<TItem> list, string order, OrderType type = OrderType.Asc) {
+            // The literal "string" is treated as no order at all, so the list comes back unsorted.
+            if ("string".Equals(order)) order = null;
+            if (list != null && order != null) {
+                var orders = order.Contains(",") ? order.Split(',') : new string[] { order };
+                foreach (var item in orders) {
+                    var orderStr = item;
+                    if (orderStr.StartsWith("-")) {
+                        // Once a "-" key is seen, type stays Desc for every later key in the same
+                        // call, even keys without "-".
+                        type = OrderType.Desc;
+                        orderStr = orderStr.Substring(1);
+                    }
+                    // Each key re-sorts the whole list with a stable sort, so the last key listed
+                    // becomes the primary order and earlier keys only break ties.
+                    var result = type.IsDesc()
+                        ? list.OrderByDescending(x => x.GetOrderItem(orderStr))
+                        : list.OrderBy(x => x.GetOrderItem(orderStr));
+                    list = result.ToList();
+                }
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// Builds a string sort key, so dates and numbers are formatted to compare correctly as
+        /// text.
+        /// </summary>
+        private static string GetOrderItem<TItem>(this TItem item, string field) {
+            var value = item.GetValueProp(field);
+            if (value is DateTime?) value = (DateTime?)value;
+            if (value is double?) value = (double?)value;
+            if (value is int?) value = (int?)value;
+            string result;
+            // Dates use a fixed-width year-first format so text order matches time order.
+            if (value is DateTime) result = ((DateTime)value).ToString("yyyy-MM-ddTHH:mm:ss.fffZ");
+            else if (value is double) result = ((double)value).ToString("000000000");
+            else if (value is int) result = ((int)value).ToString("000000000");
+            else result = value.ToStr();
+
+            return result;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace RENTETIX.Domain.Extensions
+{
+	public enum OrderType
+	{
+		Asc, Desc
+	}
+}

@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Claims;
+using Microsoft.AspNetCore.Http;
+using DRADANOR.LibDomain.Utils;
+using System.Text.Json;
+using System.Xml.Serialization;
+using DRADANOR.LibDomain.Extensions;
+using DRADANOR.LibDomain.Interfaces;
+
+namespace DRADANOR.LibDomain.Repositories
+{
+    public class AccessorRepository : IAccessorRepository, IDisposable
+    {
+        private readonly IHttpContextAccessor _accessor;
+        private ClaimsModel _claimsModel;
+
+        public ClaimsModel Claims 
+        { 
+            get => GetClaimsModel(); 
+        }
+
+        public AccessorRepository(IHttpContextAccessor accessor)
+        {
+            _accessor = accessor;
+        }
+
+        public string GetAuthorization()
+        {
+            var authHead = _accessor?.HttpContext?.Request?.Headers?["Authorization"];
+
+            var val = $"{authHead}".Replace("Bearer ", "");
+            
+            var jwe = val.NotEmpty() ? val : null;
+
+            return jwe;
+        }
+
+        private ClaimsModel GetClaimsModel()
+        {
+            if (_claimsModel != null && _claimsModel.GetClaims()?.Any() != null) return _claimsModel;
+
+            var claims = GetClaims();
+
+            _claimsModel = ClaimsModel.New(claims);
+
+            return _claimsModel;
+        }
+
+        private IEnumerable<Claim> GetClaims()
+        {
+            IEnumerable<Claim> claims = null;
+
+            var authorization = GetAuthorization();
+            
+            if (authorization.NotEmpty())
+            {
+                claims = TokenUtil.Decode(authorization);
+            }
+
+            if (claims == null)
+            {
+                claims = _accessor?.HttpContext?.User?.Claims ?? new List<Claim>();
+            }
+
+            return claims;
+        }
+
+        public virtual void Dispose()
+        {
+            GC.SuppressFinalize(this);
+        }
+    }
+}

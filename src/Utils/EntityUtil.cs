@@ -1,0 +1,15 @@
+using DRADANOR.LibDomain.Extensions;
+using DRADANOR.LibDomain.ExtentionsDomain;
+
+namespace DRADANOR.LibDomain.Utils
+{
+  public static class EntityUtil
+  {
+    public static string[] GetFieldsKey<TEntity>(this TEntity entity)
+    {
+      var array = entity.GetType().GetPropsKey().ConvertToArray(x => x.Name);
+      return array;
+    }
+
+  }
+}

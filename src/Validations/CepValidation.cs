@@ -1,0 +1,55 @@
+using DRADANOR.LibDomain.Extensions;
+using System;
+
+namespace DRADANOR.LibDomain.Validations
+{
+    public class CepException : Exception
+    {
+        public string Value { get; }
+        public CepException(string value)
+            : base($@"CEP ""{value}"" invalid")
+        {
+            Value = value;
+        }
+    }
+    public static class CepValidation
+    {
+        /// <summary>
+        /// These patterns accept "##.###-###", "#####-###" and eight plain digits; the unescaped
+        /// dot in the first one matches any character.
+        /// </summary>
+        static string[] _patterns =
+        {
+            @"^[0-9]{2}.[0-9]{3}-[0-9]{3}$", // "##.###-###"
+            @"^[0-9]{5}-[0-9]{3}$",          //"#####-###"
+            @"^[0-9]{5}[0-9]{3}$",           // "########"
+        };
+        /// <summary>
+        /// Throws CepException for null or a mismatched format.
+        /// </summary>
+        public static bool IsCepValid(this string cep)
+        {
+            if (!cep.IsCep()) throw new CepException(cep);
+            return true;
+        }
+        public static bool IsCep(this string cep)
+        {
+            var result = cep != null
+            ? cep.IsValidRegex(_patterns)
+                : false;
+
+            return result;
+        }
+        /// <summary>
+        /// Returns false for null; otherwise it reports whether the text counts as zero.
+        /// </summary>
+        public static bool IsCepZero(this string cep)
+        {
+            var result = cep != null
+            ? cep.IsZero()
+                : false;
+
+            return result;
+        }
+    }
+}
