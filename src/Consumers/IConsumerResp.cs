@@ -1,4 +1,5 @@
 using DRADANOR.LibDomain.Attributes;
+using DRADANOR.LibDomain.Exts;
 using DRADANOR.LibDomain.Extensions;
 using DRADANOR.LibDomain.Loggers;
 using DRADANOR.LibDomain.Utils;
@@ -7,6 +8,25 @@ using System.Net;
 
 namespace DRADANOR.LibDomain.Consumers
 {
+    public interface IConsumerResp
+    {
+        HttpStatusCode StatusCode { get; set; }
+
+        string ResponseDetail { get; set; }
+        string ResponseText { get; set; }
+        object ResponseObj { get; set; }
+
+        string Method { get; set; }
+        string RequestUri { get; set; }
+        string Content { get; set; }
+        string Environ { get; set; }
+    }
+
+    public interface IConsumerResp<TResult>
+    {
+        TResult Result { get; set; }
+    }
+
     public class ConsumerModelException : Exception
     {
         public IConsumerResp Model { get; }

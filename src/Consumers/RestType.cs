@@ -1,7 +1,14 @@
 using DRADANOR.LibDomain.Extensions;
+using System.Text.Json.Serialization;
 
 namespace DRADANOR.LibDomain.Consumers
 {
+    [JsonConverter(typeof(JsonStringEnumConverter))]
+    public enum RestType
+    {
+        Post, Get, GetBody, Put, Patch, Delete,
+    }
+
     public static class RestTypeExtensions
     {
         /// <summary>

@@ -8,5 +8,9 @@ namespace DRADANOR.LibDomain.Consumers.Bridge
 			string data { get; set; }
 			string dataType { get; set; }
 		}
+
+		public interface Root { }
+
+		public interface Resp { }
     }
 }

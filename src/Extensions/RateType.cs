@@ -1,8 +1,0 @@
-namespace DRADANOR.LibDomain.Extensions
-{
-	public enum RateType
-	{
-		Comp,
-		Samp
-	}
-}
