@@ -7,6 +7,7 @@ namespace DRADANOR.LibDomain.Attributes
     /// <summary>
     /// Names an element type and a list of field names; more than one may be applied per class.
     /// </summary>
+    [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public class DetailAttribute : Attribute
     {
         public Type ElementType { get; private set; }

@@ -7,9 +7,9 @@ namespace DRADANOR.LibDomain.Attributes
     {
         /// <summary>
         /// Picks a checker for the type and runs it; Param and unknown types are not checked at
-        /// all.
+        /// all and pass.
         /// </summary>
-        public static void Validate(this ParamDataAttribute attr, string value) {
+        public static bool Validate(this ParamDataAttribute attr, string value) {
             var parteComma = attr.Value.GetPartes(",");
             var parteHyphen = attr.Value.GetPartes("-");
             var areComma = value.GetPartes(",");
@@ -28,9 +28,8 @@ namespace DRADANOR.LibDomain.Attributes
                 _ => null
             };
 
-            if (result == null) return ;
-            // The boolean result is discarded, so Validate never reports failure to the caller.
-            result(value);
+            if (result == null) return true;
+            return result(value);
         }
 
         private static bool ValidateStr(this ParamDataAttribute attr, string value)

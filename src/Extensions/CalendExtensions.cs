@@ -6,12 +6,12 @@ namespace DRADANOR.LibDomain.Extensions
     public static class CalendMinuteExtensions
     {
         /// <summary>
-        /// Both branches return 0, so the calendar minute is always 0.
+        /// The calendar minute is 0, or with isMinute the half hour it falls in (0 or 30).
         /// </summary>
         public static int GetCalendMinute(this DateTime dateTime, bool isMinute = false)
         {
             return isMinute
-                ? (dateTime.Minute < 30 ? 0 : 0)
+                ? (dateTime.Minute < 30 ? 0 : 30)
                 : 0;
         }
     }

@@ -13,7 +13,7 @@ namespace DRADANOR.LibDomain.Extensions
         /// </summary>
         public static string GetEnvironCode(TenantType tenantType = TenantType.Data)
         {
-            IConfiguration config = DRADANOR.LibDomain.Types.ConfigFile.AppSett.GetConfigBuild();
+            IConfiguration config = DRADANOR.LibDomain.Types.ConfigFile.AppSett.GetXmlEnum().GetConfigBuild();
             var result = config[$"environType:{tenantType}"];
 
             return result;

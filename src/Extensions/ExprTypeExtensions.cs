@@ -5,7 +5,7 @@ namespace DRADANOR.LibDomain.Extensions
     public static class ExprTypeExtensions
     {
         public static bool IsDocto(this ExprType type) => type.InFlags(ExprType.Docto);
-        public static bool IsMask(this ExprType type) => type.InFlags(ExprType.Subs);
+        public static bool IsMask(this ExprType type) => type.InFlags(ExprType.Mask);
         public static bool IsSubs(this ExprType type) => type.InFlags(ExprType.Subs);
         /// <summary>
         /// Document types take precedence over the mask check; any other type returns the value

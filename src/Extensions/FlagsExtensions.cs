@@ -67,10 +67,7 @@ namespace DRADANOR.LibDomain.Extensions
         /// <returns></returns>
         public static T AddOrRem<T>(this T value, T flag, bool insert = true) where T : struct
         {
-            // Plain addition and subtraction rather than bitwise OR or AND-NOT. Adding a flag that
-            // is already set, or removing one that is absent, corrupts the other bits: 3 + 1 gives
-            // 4.
-            var newValue = insert ? GetInt(value) + GetInt(flag) : GetInt(value) - GetInt(flag);
+            var newValue = insert ? GetInt(value) | GetInt(flag) : GetInt(value) & ~GetInt(flag);
             var result = GetEnum<T>(newValue);
             return result;
         }
@@ -99,8 +96,6 @@ namespace DRADANOR.LibDomain.Extensions
         /// <returns></returns>
         public static T AddRange<T>(this T value, params T[] flags) where T : struct
         {
-            // Checking membership first keeps the addition in AddOrRem from doubling a bit that is
-            // already set.
             foreach (var flag in flags)
                 if (!value.InFlags(flag)) value = value.Add(flag);
             return value;
@@ -128,8 +123,7 @@ namespace DRADANOR.LibDomain.Extensions
         /// <returns></returns>
         public static T RemRange<T>(this T value, params T[] flags) where T : struct
         {
-            // Removal happens only when every bit is set, which keeps the subtraction from
-            // underflowing.
+            // Removal happens only when every bit of the flag is set.
             foreach (var flag in flags)
                 if (value.InFlags(flag)) value = value.Rem(flag);
             return value;

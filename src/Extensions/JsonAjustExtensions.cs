@@ -18,8 +18,8 @@ public static class JsonAjustExtensions
   {
     if (json.NotEmpty())
     {
-      foreach (var start in _starts)
-        if (json.IndexOf(start) > -1) return json.Substring(json.IndexOf(start));
+      var idx = json.IndexOfAny(_starts);
+      if (idx > -1) return json.Substring(idx);
     }
     return json;
   }
@@ -27,8 +27,8 @@ public static class JsonAjustExtensions
   {
     if (json.NotEmpty())
     {
-      foreach (var end in _ends)
-        if (json.LastIndexOf(end) > -1) return json.Substring(0, json.LastIndexOf(end) + 1);
+      var idx = json.LastIndexOfAny(_ends);
+      if (idx > -1) return json.Substring(0, idx + 1);
     }
     return json;
   }
@@ -41,8 +41,8 @@ public static class JsonAjustExtensions
     }
     return json;
   }
-  private static string[] _starts = new[] { "[", "{" };
-  private static string[] _ends = new[] { "]", "}" };
+  private static char[] _starts = new[] { '[', '{' };
+  private static char[] _ends = new[] { ']', '}' };
   private static string[] _intros = new[] { @""":[]", @""":{}" };
 
 }

@@ -18,7 +18,7 @@ namespace DRADANOR.LibDomain.Extensions
         => new LicenseStatusModel()
         {
             License = license,
-            Status = license.IsActive() ? LicenseType.Active : LicenseType.Inactive,
+            Status = license.IsActive() ? LicenseType.Active : LicenseType.Expired,
             DriveInfo = driveInfo,
             MachineName = machineName
         };

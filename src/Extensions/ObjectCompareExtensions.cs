@@ -22,9 +22,7 @@ namespace DRADANOR.LibDomain.Extensions
                 object valRefe = propOrig.GetValue(objOrig);
 
                 var propDest = propsDest.FirstOrDefault(x => x.Name.Equals(propOrig.Name));
-                // The value is read through propOrig, so objDest must be of a type that has that
-                // property, or GetValue throws.
-                object valNova = propOrig.GetValue(objDest);
+                object valNova = propDest.GetValue(objDest);
 
                 var compareTipo = propOrig.GetObjectCompareType();
                 var compareTipoNov = propDest.GetObjectCompareType();

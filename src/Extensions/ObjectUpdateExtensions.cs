@@ -3,6 +3,7 @@ using System.Text.Json.Serialization;
 using System.Linq;
 using System.Reflection;
 using System.ComponentModel.DataAnnotations;
+using DRADANOR.LibDomain.Utils;
 
 namespace DRADANOR.LibDomain.Extensions
 {
@@ -41,8 +42,7 @@ namespace DRADANOR.LibDomain.Extensions
                 {
                     var val1 = request.GetValueProp(prop.Name);
                     var val2 = compare.GetValueProp(prop.Name);
-                    var key = prop.GetKeyProp();
-                    if (key != null) { update.SetValueProp(prop.Name, val1); } //update key
+                    if (prop.IsFieldKey()) { update.SetValueProp(prop.Name, val1); } //update key
                 });
             }
             return update;

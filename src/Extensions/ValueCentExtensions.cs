@@ -37,8 +37,8 @@ namespace DRADANOR.LibDomain.Extensions
         public static double GetValueCentInv(this double value, int? dec = default)
         {
             var exp = Math.Pow(10, dec??_dec);
-            // Multiplies by 10^dec and truncates toward zero: 12.349 gives 1234.
-            var result = Math.Truncate(value * exp);
+            // Multiplies by 10^dec in decimal and truncates toward zero: 12.349 gives 1234, 0.29 gives 29.
+            var result = (double)Math.Truncate((decimal)value * (decimal)exp);
             return result;
         }
 

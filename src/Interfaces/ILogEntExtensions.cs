@@ -36,7 +36,7 @@ namespace DRADANOR.LibDomain.Interfaces
                         (model.msg != null ? ",\"msg\":\"" + model.msg + "\"" : string.Empty) +
                         (model.arq != null ? ",\"arq\":\"" + model.arq + "\"" : string.Empty) +
                         (model.det != null ? ",\"det\":\"" + model.det + "\"" : string.Empty) +
-                        (model.env != null ? ",\"env\":\"" + model.env + "\"" : string.Empty) + "}},\r\n\r\n",
+                        (model.env != null ? ",\"env\":\"" + model.env + "\"" : string.Empty) + "},\r\n\r\n",
 
                 _ => "<log>\r\n" +
                         "<dat>" + model.dat + "</dat>\r\n" +

@@ -2,7 +2,7 @@ namespace DRADANOR.LibDomain.Models
 {
     public interface IFreqModel
     {
-        global::DRADANOR.LibDomain.Schedulers.FreqType FreqType { get; set; }
+        global::DRADANOR.LibDomain.Models.FreqType FreqType { get; set; }
         int FreqValue { get; set; }
     }
     public enum NotificationType

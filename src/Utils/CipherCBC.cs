@@ -35,7 +35,7 @@ namespace DRADANOR.LibDomain.Utils
     var cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read);
 
     byte[] plainTextBytes = new byte[cipherTextBytes.Length];
-    int decryptedByteCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
+    int decryptedByteCount = cryptoStream.ReadAtLeast(plainTextBytes, plainTextBytes.Length, false);
 
     memoryStream.Close();
     cryptoStream.Close();

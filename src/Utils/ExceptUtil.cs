@@ -19,5 +19,20 @@ namespace DRADANOR.LibDomain.Utils
 
     return exceptionRt;
     }
+
+    /// <summary>
+    /// Runs valid; if it throws, exception gets the exception and the result is false.
+    /// </summary>
+    public static bool TryCatch(Func<bool> valid, Action<Exception> exception)
+    {
+    try {
+      return valid();
+    }
+    catch (Exception ex) {
+      Logger.Alert(ex.Message, ex: ex);
+      exception?.Invoke(ex);
+      return false;
+    }
+    }
   }
 }

@@ -74,10 +74,10 @@ namespace DRADANOR.LibDomain.Utils
         public static string GetCommandLines(this string[] commandLines, string commandType = "c", int commandTime = 0, string commandSepa = " / ", string commandWork = null)
         /******************************************************/
         {
-            // Chains the commands with && so later ones run only if earlier ones succeed, and
-            // wraps the whole chain in one pair of quotes. For {"a","b"} this gives "\"a && b\"".
+            // Chains the commands with && so later ones run only if earlier ones succeed; the
+            // Linux branch quotes the chain once. For {"a","b"} this gives "a && b".
             // An empty array yields an empty string.
-            var commands = (commandLines.Length > 0 ? "\"" : String.Empty) + String.Join(" && ", commandLines) + (commandLines.Length > 0 ? "\"" : String.Empty);
+            var commands = String.Join(" && ", commandLines);
             var resultado = commands.GetCommandLine(commandType, commandTime, commandSepa, commandWork);
             return resultado;
         }
@@ -109,8 +109,7 @@ namespace DRADANOR.LibDomain.Utils
         private static string GetCommandLineLinux(this string commandLine, string commandType = "c", int commandTime = 0, string commandSepa = " / ", string commandWork = null)
         /******************************************************/
         {
-            // The command is wrapped in double quotes after "-c", so a command that already
-            // carries its own quotes from GetCommandLines arrives quoted twice.
+            // The command is wrapped in double quotes after "-c", so bash gets it as one argument.
             var command = GetExecute("/bin/bash", "-" + commandType + " \"" + commandLine + "\"", commandSepa, true, commandTime, commandWork);
             return command;
         }

@@ -15,12 +15,11 @@ namespace DRADANOR.LibDomain.Validations
     public static class CepValidation
     {
         /// <summary>
-        /// These patterns accept "##.###-###", "#####-###" and eight plain digits; the unescaped
-        /// dot in the first one matches any character.
+        /// These patterns accept "##.###-###", "#####-###" and eight plain digits.
         /// </summary>
         static string[] _patterns =
         {
-            @"^[0-9]{2}.[0-9]{3}-[0-9]{3}$", // "##.###-###"
+            @"^[0-9]{2}\.[0-9]{3}-[0-9]{3}$", // "##.###-###"
             @"^[0-9]{5}-[0-9]{3}$",          //"#####-###"
             @"^[0-9]{5}[0-9]{3}$",           // "########"
         };

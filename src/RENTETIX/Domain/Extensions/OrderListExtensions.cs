@@ -31,17 +31,16 @@ namespace RENTETIX.Domain.Extensions
             if ("string".Equals(order)) order = null;
             if (list != null && order != null) {
                 var orders = order.Contains(",") ? order.Split(',') : new string[] { order };
-                foreach (var item in orders) {
+                // Keys are applied last to first with a stable sort, so the first key listed is the
+                // primary order and later keys only break ties.
+                foreach (var item in orders.AsEnumerable().Reverse()) {
                     var orderStr = item;
+                    var typeKey = type;
                     if (orderStr.StartsWith("-")) {
-                        // Once a "-" key is seen, type stays Desc for every later key in the same
-                        // call, even keys without "-".
-                        type = OrderType.Desc;
+                        typeKey = OrderType.Desc;
                         orderStr = orderStr.Substring(1);
                     }
-                    // Each key re-sorts the whole list with a stable sort, so the last key listed
-                    // becomes the primary order and earlier keys only break ties.
-                    var result = type.IsDesc()
+                    var result = typeKey.IsDesc()
                         ? list.OrderByDescending(x => x.GetOrderItem(orderStr))
                         : list.OrderBy(x => x.GetOrderItem(orderStr));
                     list = result.ToList();
