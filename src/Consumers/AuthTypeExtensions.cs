@@ -5,9 +5,9 @@ namespace DRADANOR.LibDomain.Consumers
     public static class AuthTypeExtensions
     {
         /// <summary>
-        /// None counts as generating credentials; only Renove counts as renewal.
+        /// Genere counts as generating credentials; only Renove counts as renewal.
         /// </summary>
-        public static bool IsGenere(this AuthType type) => type.In(AuthType.None);
+        public static bool IsGenere(this AuthType type) => type.In(AuthType.Genere);
         public static bool IsRenove(this AuthType type) => type.In(AuthType.Renove);
     }
 }

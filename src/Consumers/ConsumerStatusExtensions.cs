@@ -12,7 +12,7 @@ namespace DRADANOR.LibDomain.Consumers
         }
 
         /// <summary>
-        /// Only 200, 201, 202 and 204; other 2xx codes such as 206 fall through to Failed.
+        /// Only 200, 201, 202 and 204; other 2xx codes such as 206 fall through to Fail.
         /// </summary>
         public static bool IsExecute(this HttpStatusCode statusCode)
         {
@@ -57,13 +57,13 @@ namespace DRADANOR.LibDomain.Consumers
         }
 
         /// <summary>
-        /// Anything other than a success code or 404, including 409 and 100, maps to Failed.
+        /// Anything other than a success code or 404, including 409 and 100, maps to Fail.
         /// </summary>
         public static ConsumerStatus GetStatus(this HttpStatusCode statusCode)
         {
-            var status = statusCode.IsExecute() ? ConsumerStatus.Completed :
-                statusCode.IsNotFound() ? ConsumerStatus.NotFound :
-                ConsumerStatus.Failed;
+            var status = statusCode.IsExecute() ? ConsumerStatus.Exec :
+                statusCode.IsNotFound() ? ConsumerStatus.Find :
+                ConsumerStatus.Fail;
             return status;
         }
     }

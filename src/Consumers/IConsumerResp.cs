@@ -97,7 +97,7 @@ namespace DRADANOR.LibDomain.Consumers
 
         public static bool IsService(this IConsumerResp model, IConsumerReq consumer)
         {
-            return model.StatusCode.Equals(HttpStatusCode.ServiceUnavailable) && consumer.ConsFlag.IsIgnoreRepeat() == true;
+            return model.StatusCode.Equals(HttpStatusCode.ServiceUnavailable) && consumer.ConsFlag.IsNoRepeat();
         }
 
 

@@ -7,5 +7,6 @@ namespace DRADANOR.LibDomain.Interfaces
 	{
 		ClaimsModel Claims { get; }
 		string GetAuthorization();
+		System.IServiceProvider GetProviderScope();
 	}
 }

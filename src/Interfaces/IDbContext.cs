@@ -44,7 +44,7 @@ namespace DRADANOR.LibDomain.Interfaces
         System.Collections.Generic.IEnumerable<TReturn> GetQuery<TFirst, TSecond, TThird, TFourth, TFifth, TReturn>(string sql, Func<TFirst, TSecond, TThird, TFourth, TFifth, TReturn> map, string splitOn);
     }
 
-    public interface IDbContextSet<TEntity> where TEntity : class
+    public interface IDbContextSet<TEntity> : IDbCommit where TEntity : class
     {
         TEntity FindById(TEntity entity);
         IQueryable<TEntity> GetAll(IDbQuery query = null);

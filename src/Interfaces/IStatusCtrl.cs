@@ -6,6 +6,14 @@ using DRADANOR.LibDomain.Extensions;
 using DRADANOR.LibDomain.Languages;
 using DRADANOR.LibDomain.Utils;
 
+/// <summary>
+/// An entity whose status IStatusCtrlExtensions manages: Status holds an IStatusCtrlType name.
+/// </summary>
+public interface IStatusCtrl
+{
+    string Status { get; set; }
+}
+
 public static class IStatusCtrlTypeExtensions
 {
     public static bool IsActive(this IStatusCtrlType type) => type.Equals(IStatusCtrlType.Active);

@@ -8,6 +8,7 @@ using System.Text.Json;
 using System.Xml.Serialization;
 using DRADANOR.LibDomain.Extensions;
 using DRADANOR.LibDomain.Interfaces;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace DRADANOR.LibDomain.Repositories
 {
@@ -36,6 +37,11 @@ namespace DRADANOR.LibDomain.Repositories
 
             return jwe;
         }
+
+        /// <summary>
+        /// A new scope of the request's services; it outlives the request, so a session can keep it.
+        /// </summary>
+        public IServiceProvider GetProviderScope() => _accessor?.HttpContext?.RequestServices?.CreateScope().ServiceProvider;
 
         private ClaimsModel GetClaimsModel()
         {

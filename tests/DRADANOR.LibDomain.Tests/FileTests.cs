@@ -117,6 +117,8 @@ public class FileTests
     public void F8_FileListsOnEnumMembers()
     {
         Assert.Equal(new[] { "a.json", "b.json" }, Cfg.One.GetConfigValues());
+        Assert.Equal(new[] { "a.json", "b.json" }, Cfg.One.GetConfigFiles());
+        Assert.Equal(new[] { "a", "b" }, Cfg.One.GetConfigNames());
         Assert.Null(Cfg.Two.GetConfigValues());
         Assert.Null(Cfg.Two.GetConfigFiles());
         Assert.Null(Cfg.Two.GetConfigNames());

@@ -1,3 +1,4 @@
+using Xunit;
 using DRADANOR.LibDomain.Extensions;
 
 namespace DRADANOR.LibDomain.Tests;

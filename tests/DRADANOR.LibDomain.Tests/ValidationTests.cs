@@ -1,3 +1,4 @@
+using Xunit;
 using DRADANOR.LibDomain.Types;
 using DRADANOR.LibDomain.Validations;
 

@@ -238,7 +238,7 @@ namespace DRADANOR.LibDomain.Consumers.Bridge {
             var node = nodePar ?? request.GetNode();
             var contType = contPar ?? request.GetContType();
             var requestUri = site.GetRequestUri(node).ToStr();
-            var contTypeStr = contType.GetDefaultValue<ContType>().ToStr();
+            var contTypeStr = contType.GetDataType();
             var data = contType.GetForm(request).Cast<ValueModelStr>();
             var form = contType.GetData(request);
 
