@@ -8,5 +8,6 @@ namespace DRADANOR.LibDomain.Attributes
 		Not = 0b00000000,
 		Par = 0b00000010,
 		Sub = 0b00000100,
+		Body = 0b00001000,
 	}
 }

@@ -24,18 +24,19 @@ namespace DRADANOR.LibDomain.Extensions
             notifications.AddMessage(INotificationType.Interrupt, method, MessageType.ExceptionDetail, ex.GetMessageDetailStr());
 
         public static void AddValidation(this IDomainNotifications notifications, string message) =>
-            notifications.AddValidation(message, null);
+            notifications.AddKey(message, null);
 
         /// <summary>
         /// One validation per error of the result.
         /// </summary>
         public static void AddValidation(this IDomainNotifications notifications, ValidationResult result, string method) =>
-            result?.Errors.ForEachEnum(error => notifications.AddValidation(error.ErrorMessage, method));
+            result?.Errors.ForEachEnum(error => notifications.AddKey(error.ErrorMessage, method));
 
         /// <summary>
-        /// A message starting with "#" is a key: its code and, until translated, its text.
+        /// A validation; a message starting with "#" is a key: its code and, until translated, its
+        /// text.
         /// </summary>
-        private static void AddValidation(this IDomainNotifications notifications, string message, string detail)
+        private static void AddKey(this IDomainNotifications notifications, string message, string detail)
         {
             if (message?.StartsWith("#") != true)
             {

@@ -30,7 +30,8 @@ namespace DRADANOR.LibDomain.Extensions
             var fields = obj.GetType().GetFields(_bindFlags);
             foreach (var field in fields)
             {
-                if (field.FieldType.ImplementsInterface(typeof(TItem)))
+                // Backing fields of auto-properties were already read through the property.
+                if (field.FieldType.ImplementsInterface(typeof(TItem)) && !field.IsDefined(typeof(System.Runtime.CompilerServices.CompilerGeneratedAttribute)))
                 {
                     var item = (TItem)field.GetValue(obj);
                     if (item != null) list.Add(item);

@@ -2,6 +2,7 @@ namespace DRADANOR.LibDomain.Interfaces;
 
 using Mapster;
 
+using DRADANOR.LibDomain.Entity;
 using DRADANOR.LibDomain.Exts;
 using DRADANOR.LibDomain.Extensions;
 

@@ -22,7 +22,7 @@ namespace DRADANOR.LibDomain.Interfaces
 
             // A null, empty or whitespace-only id is replaced by a newly generated guid, so an Id
             // is always assigned.
-            var idtry = !string.IsNullOrWhiteSpace(id) ? id : GuidExtensions.GetGuid();
+            var idtry = !string.IsNullOrWhiteSpace(id) ? id : GuidExtensions.GetGuid(null);
             tableUpdate.Id = idtry;
         }
     }

@@ -4,7 +4,7 @@ namespace DRADANOR.LibDomain.Models
 {
     public static class NotificationTypeExtensions
     {
-        public static bool IsSend(this NotificationType type) => type.In(NotificationType.Success);
+        public static bool IsSend(this NotificationType type) => type.In(NotificationType.Send);
 
         public static bool IsFail(this NotificationType type) => type.In(NotificationType.Fail);
     }

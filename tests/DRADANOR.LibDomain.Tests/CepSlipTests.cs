@@ -1,3 +1,4 @@
+using Xunit;
 using DRADANOR.LibDomain.Validations;
 
 namespace DRADANOR.LibDomain.Tests;

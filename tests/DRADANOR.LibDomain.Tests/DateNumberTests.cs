@@ -1,3 +1,4 @@
+using Xunit;
 using System.Globalization;
 using DRADANOR.LibDomain.Extensions;
 using DRADANOR.LibDomain.Processors;

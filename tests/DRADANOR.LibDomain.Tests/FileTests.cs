@@ -1,3 +1,4 @@
+using Xunit;
 using System.Reflection;
 using DRADANOR.LibDomain.Extensions;
 

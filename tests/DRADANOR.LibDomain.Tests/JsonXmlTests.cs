@@ -1,3 +1,4 @@
+using Xunit;
 using System.Net;
 using System.Xml.Serialization;
 using DRADANOR.LibDomain.Consumers;

@@ -1,3 +1,4 @@
+using Xunit;
 using System.Security.Claims;
 using DRADANOR.LibDomain.Consumers.Bridge;
 using DRADANOR.LibDomain.Entities;
