@@ -277,7 +277,7 @@ public class ConsumerTests
         using var server = new LocalHttpServer(r => (200, "{\"data\":{\"user\":{\"name\":\"Bia\"}}}"));
         var command = new CommandGraphQL<UserVars, UserResp>().WithQuery("q");
         command.Variables.Id = 9;
-        var data = command.ExecCommand(new HttpClient(), server.Url);
+        var data = command.ExecCommand(endpoint: server.Url);
         Assert.Equal("{\"query\":\"q\",\"variables\":{\"id\":9}}", server.Requests.Single().Body);
         Assert.Equal("Bia", data.user.name);
     }
