@@ -1,10 +1,8 @@
 using DRADANOR.LibDomain.Extensions;
 using DRADANOR.LibDomain.Models;
 using System.Collections.Generic;
-using System.IO;
 using System.Net.Http;
 using System.Text;
-using System.Xml.Serialization;
 
 namespace DRADANOR.LibDomain.Consumers
 {
@@ -42,7 +40,7 @@ namespace DRADANOR.LibDomain.Consumers
             if (type.IsForm() || request == null) return null;
             if (request is string str) return str;
             if (type.IsText()) return request.ToStr();
-            if (type.IsXml()) return request.GetXmlContent();
+            if (type.IsXml()) return request.GetXml(request.GetXmlNameSpaces());
             return request.GetJson();
         }
 
@@ -59,25 +57,8 @@ namespace DRADANOR.LibDomain.Consumers
                 foreach (var pair in pairs) result[pair.Key] = pair.Value;
                 return result;
             }
-            foreach (var prop in request.GetType().GetProperties())
-            {
-                if (prop.GetIndexParameters().Length != 0) continue;
-                var value = prop.GetValue(request);
-                if (value != null) result[prop.Name] = value.ToStr();
-            }
+            request.GetParamsDefs()?.ForEach(par => result[par.Name] = par.Value.ToStr());
             return result;
-        }
-
-        private static string GetXmlContent(this object request)
-        {
-            var ns = request.GetXmlNameSpaces();
-            if (ns == null) return request.GetXml();
-            var serializer = new XmlSerializer(request.GetType());
-            using (var sw = new StringWriter())
-            {
-                serializer.Serialize(sw, request, ns);
-                return sw.ToString();
-            }
         }
     }
 

@@ -41,7 +41,7 @@ namespace DRADANOR.LibDomain.Consumers
         public static List<ParamAttrModel> GetParamsDefs(this object request)
         {
             var result = request?.GetType().GetProperties()
-                .Where(prop => prop.CanRead && prop.GetIndexParameters().Length == 0)
+                .Where(prop => prop.CanRead && !prop.IsValueIgnore())
                 .Select(prop => new ParamAttrModel { Name = prop.Name, Type = ParamHttpType.Par, Value = prop.GetValue(request) })
                 .Where(item => item.Value != null)
                 .ToList();

@@ -66,10 +66,11 @@ namespace DRADANOR.LibDomain.Extensions
             value is bool flag ? flag : value.ToStr().IsTrue();
 
         /// <summary>
-        /// Text to enum by name or number, ignoring case; null or unknown text gives default.
+        /// Text to enum by name or number, ignoring case (ParseEnumStr); null or unknown text
+        /// gives default.
         /// </summary>
         public static T ToValueType<T>(this string value) where T : struct =>
-            Enum.TryParse<T>(value, true, out var result) ? result : default;
+            value == null ? default : value.ParseEnumStr<T>();
 
         /// <summary>
         /// Equality with any of the values (not bitwise, as InFlags).

@@ -10,16 +10,16 @@ namespace DRADANOR.LibDomain.Extensions
     public static class XmlObjectExtensions
     {
         /// <summary>
-        /// Serialises by the runtime type of obj (GetEnvelopeXml uses the static type); null gives
-        /// null.
+        /// Serialises by the runtime type of obj (GetEnvelopeXml uses the static type), with the
+        /// given namespaces or the default ones; null gives null.
         /// </summary>
-        public static string GetXml(this object obj)
+        public static string GetXml(this object obj, XmlSerializerNamespaces ns = null)
         {
             if (obj == null) return null;
             var serializer = new XmlSerializer(obj.GetType());
             using (var sw = new StringWriter())
             {
-                serializer.Serialize(sw, obj);
+                serializer.Serialize(sw, obj, ns);
                 return sw.ToString();
             }
         }
