@@ -12,7 +12,7 @@ namespace DRADANOR.LibDomain.Extensions
 		{
 			// Keeps only digits: "01310-100" gives "01310100". A null input gives an empty string,
 			// not null.
-			var resultado = string.Join("", cep?. Where(x=>char.IsDigit(x)).Select(c=>c));
+			var resultado = string.Join("", cep?. Where(x=>char.IsDigit(x)).Select(c=>c) ?? "");
 			return resultado;
 		}
 

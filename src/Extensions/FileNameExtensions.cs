@@ -8,16 +8,13 @@ namespace DRADANOR.LibDomain.Extensions
     {
         /// <summary>
         /// Inserts a UTC timestamp before the extension, e.g. "a/log.txt" becomes
-        /// "a/log.20240101_120000.txt", optionally inside pathSub. Every occurrence of the
-        /// extension text in the name is removed, not only the last one.
+        /// "a/log.20240101_120000.txt", optionally inside pathSub.
         /// </summary>
         public static string GetFileNameDate(this string fileNamePar, string filePathPar = null, string pathSub = null)
         {
             var filePath = filePathPar ?? Path.GetDirectoryName(fileNamePar);
             var extension = Path.GetExtension(fileNamePar);
-            var fileName = string.IsNullOrEmpty(extension)
-                ? Path.GetFileName(fileNamePar)
-                : Path.GetFileName(fileNamePar).Replace(extension, "");
+            var fileName = Path.GetFileNameWithoutExtension(fileNamePar);
 
             if (pathSub.NotDefault())
             {

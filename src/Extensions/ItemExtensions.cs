@@ -29,9 +29,12 @@ namespace DRADANOR.LibDomain.Extensions
             // Example: "a=1;b=2" with cod b gives def "b=2", leaving "a=1;" before AllTrim(sepa2).
             string def = cod + sepa1 + item;
 
-            // Replace removes every occurrence of def in the string, not only the pair GetItem
-            // found.
-            str = str.Replace(def, "").AllTrim(sepa2);
+            // Only the pair itself is removed: wrapped in sepa2, ";b=2;" cannot match inside
+            // another item such as "ab=2".
+            var wrap = sepa2 + str + sepa2;
+            var idx = wrap.IndexOf(sepa2 + def + sepa2);
+            if (idx > -1) str = wrap.Remove(idx, sepa2.Length + def.Length);
+            str = str.AllTrim(sepa2);
 
             return str;
         }

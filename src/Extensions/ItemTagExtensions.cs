@@ -13,7 +13,7 @@ namespace DRADANOR.LibDomain.Extensions
             if (idxini > -1)
             {
                 str = str.Substring(idxini + (inc ? 0 : ini.Length));
-                var idxfin = str.IndexOf(fin);
+                var idxfin = str.IndexOf(fin, inc ? ini.Length : 0);
                 if (idxfin > -1)
                 {
                     str = str.Substring(0, idxfin + (inc ? fin.Length : 0));

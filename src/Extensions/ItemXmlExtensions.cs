@@ -48,11 +48,8 @@ namespace DRADANOR.LibDomain.Extensions
 
         public static string GetItemAtr(this string xml, string cod, bool inc = false)
         {
-            // Three endings cover an attribute that closes its tag, is followed by another, or
-            // ends the text.
-            return xml.GetItemTag($" {cod}=\"", "\">", inc)
-                ?? xml.GetItemTag($" {cod}=\"", "\" ", inc)
-                ?? xml.GetItemTag($" {cod}=\"", "\"", inc);
+            // The value ends at its first closing quote, wherever the attribute stands in its tag.
+            return xml.GetItemTag($" {cod}=\"", "\"", inc);
         }
 
         public static string GetItemAtrInc(this string xml, string cod)

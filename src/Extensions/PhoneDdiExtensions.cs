@@ -19,14 +19,13 @@ namespace DRADANOR.LibDomain.Extensions
                     : number ?? "");
         }
         /// <summary>
-        /// Strips the first two digits only when the number starts with the code and has 12 or 13
-        /// digits; the cut is fixed at two characters whatever the length of codeDdi.
+        /// Strips the code only when the number starts with it and has 12 or 13 digits.
         /// </summary>
         public static string RemovePhoneDdi(this string number, string codeDdi = "55")
         {
             number = number.SoDigitos();
             return (number.StartsWith(codeDdi) & number.Length.Between(12, 13))
-                ? number.Substring(2)
+                ? number.Substring(codeDdi.Length)
                 : number;
         }
     }

@@ -51,7 +51,7 @@ namespace DRADANOR.LibDomain.Extensions
         where TAttr : Attribute
     {
         var isMtd = prop.PropertyType.IsValueMethod();
-        var isVal = prop.PropertyType.IsValueType || prop.PropertyType == typeof(string);
+        var isVal = prop.PropertyType.IsDataType();
         var isArr = prop.PropertyType.IsValueList();
         var isCls = prop.PropertyType.IsValueObj();
 

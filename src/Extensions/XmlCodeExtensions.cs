@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 namespace DRADANOR.LibDomain.Extensions
 {
     public static class XmlCodeExtensions
@@ -24,8 +25,8 @@ namespace DRADANOR.LibDomain.Extensions
 
         public static string DecodeXml(this string xml)
         {
-            // Decoding walks the same order, so "&amp;lt;" becomes "<" instead of "&lt;".
-            foreach (var item in _items)
+            // Decoding walks the reverse order, so "&amp;lt;" becomes "&lt;".
+            foreach (var item in _items.Reverse())
                 xml = xml.Replace(item.Value, item.Key);
             return xml;
         }

@@ -19,13 +19,10 @@ namespace DRADANOR.LibDomain.Utils
         public static string GetExecute(string pathProgram, string argsProgram = null, string sepaProgram = " / ", bool isWaitForExit = true, int timeProgram = 0, string workProgram = null)
         /******************************************************/
         {
-            // This changes the working directory of the whole process, not just the child, and the
-            // change persists after the call returns.
-            if (workProgram != null) Directory.SetCurrentDirectory(workProgram);
             var loggers = new List<string>();
             // Both streams must be redirected, with UseShellExecute false, for the asynchronous
             // line events below to fire.
-            var p = new Process() { StartInfo = new ProcessStartInfo() { FileName = pathProgram, Arguments = argsProgram, CreateNoWindow = true, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true } };
+            var p = new Process() { StartInfo = new ProcessStartInfo() { FileName = pathProgram, Arguments = argsProgram, CreateNoWindow = true, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = workProgram ?? "" } };
             using (var process = p)
             {
                 // Output and error events can arrive on other threads, so lines from the two

@@ -2,8 +2,9 @@
 // HTTP server on 127.0.0.1 answers the six calls of src/Consumers/Bridge (POST
 // api/bridge/v1/exec, pont, repo, data, whats, send) with the Resp shapes of the *BridgeModel
 // classes. exec, pont and repo perform the HTTP request they describe and answer its status and
-// content; data, whats and send only keep what they received and answer success: no mail,
-// message or sheet leaves the machine.
+// content; data, whats and send only keep what they received: data and whats answer success,
+// send answers Send, or Fail when no recipient is given. No mail, message or sheet leaves the
+// machine.
 
 using DRADANOR.LibDomain.Consumers;
 using DRADANOR.LibDomain.Consumers.Bridge;
@@ -121,19 +122,13 @@ namespace DRADANOR.LibDomain.Stubs
         }
 
         /// <summary>
-        /// Sends through the library's own consumer; the "auth" pair goes as the Token header.
+        /// Sends through the library's own GetResponseClient; the "auth" pair goes as the Token
+        /// header.
         /// </summary>
         private static ExecBridgeModel.Resp Call(string rest, string site, string node, ValueModelStr authPars, object data, ContType contType)
         {
-            var consumer = ConsumerReq.New()
-                .SetRest(rest.ToRestType())
-                .SetSite(site)
-                .SetNode(node ?? string.Empty)
-                .SetAuth(authPars?.GetValue("auth"))
-                .SetData(data)
-                .SetContType(contType);
-            var resp = AbstractApiConsumer.New(consumer).Client.SendAsync().GetAwaiter().GetResult();
-            return new ExecBridgeModel.Resp { statusCode = ((int)resp.StatusCode).ToString(), responseText = resp.ResponseText };
+            var result = data.GetResponseClient(rest.ToRestType(), site, node ?? string.Empty, authPars, contType);
+            return new ExecBridgeModel.Resp { statusCode = ((int)result.GetStatusCode()).ToString(), responseText = result.GetResponseText() };
         }
 
         private static PontBridgeModel.Resp Pont(PontBridgeModel.Root root)

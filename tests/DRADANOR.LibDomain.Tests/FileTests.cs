@@ -73,7 +73,9 @@ public class FileTests
         var before = DateTime.UtcNow.ToString("yyyyMMdd_HHmmss");
         var plain = "a/log.txt".GetFileNameDate();
         var sub = "a/log.txt".GetFileNameDate(pathSub: "old");
+        var dotted = "logs/audit.logbook.log".GetFileNameDate(); // issue 12 (7)
         var after = DateTime.UtcNow.ToString("yyyyMMdd_HHmmss");
+        Assert.Contains(dotted, new[] { $"logs/audit.logbook.{before}.log", $"logs/audit.logbook.{after}.log" });
         Assert.Contains(plain, new[] { $"a/log.{before}.txt", $"a/log.{after}.txt" });
         Assert.Contains(sub, new[] { $"a/old/log.{before}.txt", $"a/old/log.{after}.txt" });
     }

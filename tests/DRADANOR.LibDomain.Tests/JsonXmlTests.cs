@@ -79,6 +79,9 @@ public class JsonXmlTests
         Assert.Equal("7", xml.GetItemXml("id"));
         Assert.Equal("<n>x</n>", xml.GetItemTag("<n>", "</n>", true));
         Assert.Equal("<r id=\"7\"></r>", xml.RemItemTag("<n>", "</n>"));
+        // issue 12 (1): an attribute's value ends at its first closing quote
+        Assert.Equal("55", "<pedido num=\"55\" loja=\"SP\"><i/></pedido>".GetItemAtr("num"));
+        Assert.Equal("<r><n>x</n></r>", xml.DelItemXml("id"));
         Assert.Equal("<a>1</a><b>9</b>", "<a>1</a><b>2</b>".PutItemXml("b", 9, true));
         var dict = "<a>1</a><b>2</b>".XmlToDict();
         Assert.Equal(new Dictionary<string, string> { ["a"] = "1", ["b"] = "2" }, dict);
@@ -91,6 +94,7 @@ public class JsonXmlTests
         var enc = "a<b & 'c'".EncodeXml();
         Assert.Equal("a&lt;b &amp; &apos;c&apos;", enc);
         Assert.Equal("a<b & 'c'", enc.DecodeXml());
+        Assert.Equal("use &lt; for <", "use &lt; for <".EncodeXml().DecodeXml()); // issue 12 (2)
     }
 
     [XmlRoot("Pedido")]

@@ -176,6 +176,15 @@ public class ObjectTests
         Assert.Equal(expected, string.Join(",", list.GetOrderList(order)));
     }
 
+    public class Val { public string N { get; set; } public double V { get; set; } public override string ToString() => N; }
+
+    [Fact]
+    public void O11_OrderListDoubleKeepsFraction() // issue 12 (3)
+    {
+        var list = new List<Val> { new() { N = "a", V = 2.9 }, new() { N = "b", V = 2.6 }, new() { N = "c", V = 2.7 }, new() { N = "d", V = 10 } };
+        Assert.Equal("b,c,a,d", string.Join(",", list.GetOrderList("V")));
+    }
+
     public class Rec : ITableUpdate
     {
         public string Id { get; set; }

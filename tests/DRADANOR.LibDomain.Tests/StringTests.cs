@@ -16,6 +16,7 @@ public class StringTests
     public void X2_AddressParts()
     {
         Assert.Equal("01310100", "01310-100".AjustCep());
+        Assert.Equal("", ((string)null).AjustCep()); // issue 12 (6)
         Assert.Equal("AV.+SAO+JOAO+100", " Av. São João 100 ".AjustEnderUrl());
         Assert.Equal(" AV SAO JOAO 100 ", " Av. São João 100 ".AjustEnder());
         Assert.Equal("SAO PAULO", " São Paulo ".AjustLocalUrl());
@@ -114,6 +115,7 @@ public class StringTests
         Assert.Equal("+5511987654321", "(11) 98765-4321".AjustPhoneDdi());
         Assert.Equal("+5511987654321", "5511987654321".AjustPhoneDdi());
         Assert.Equal("11987654321", "5511987654321".RemovePhoneDdi());
+        Assert.Equal("912345678", "351912345678".RemovePhoneDdi("351")); // issue 12 (5)
         Assert.Equal("11987654321", "(11) 98765-4321".GetPhoneAjust());
         Assert.Equal("00000123", "123".GetPhoneAjust());
     }
@@ -132,6 +134,9 @@ public class StringTests
         Assert.Equal("1", "ba=2;a=1".GetItem("a"));
         Assert.Null("a=1".GetItem("z"));
         Assert.Equal("b=2", "a=1;b=2".DelItem("a"));
+        // issue 12 (4): only the pair itself goes, not the same text inside another item
+        Assert.Equal("ba=1", "a=1;ba=1".DelItem("a"));
+        Assert.Equal(new Dictionary<string, string> { ["a"] = "1", ["ba"] = "1" }, "a=1;ba=1".ItemToDict());
         Assert.Equal("a=9", "a=1".PutItem("a", "9", rem: true));
         Assert.True("k:v".ToCodVal(out var cod, out var val));
         Assert.Equal(("k", "v"), (cod, val));

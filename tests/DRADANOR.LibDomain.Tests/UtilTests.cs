@@ -69,6 +69,11 @@ public class UtilTests
         Assert.Equal("starting / a / b / finish", new[] { "echo a", "echo b" }.GetCommandLines());
         Assert.Equal("starting / a / finish", new[] { "echo a", "false", "echo b" }.GetCommandLines());
         Assert.Equal("starting|x|finish", ProcessUtil.GetExecute("/bin/echo", "x", "|"));
+        // issue 12 (8): only the child runs in the working folder, the caller's stays
+        var cwd = Directory.GetCurrentDirectory();
+        var work = Path.GetTempPath().TrimEnd('/');
+        Assert.Equal($"starting / {work} / finish", ProcessUtil.GetExecute("pwd", null, " / ", true, 0, work));
+        Assert.Equal(cwd, Directory.GetCurrentDirectory());
         Assert.True(Process.GetCurrentProcess().ProcessName.GetProcess());
         Assert.False("no-such-process-u6".GetProcess());
     }

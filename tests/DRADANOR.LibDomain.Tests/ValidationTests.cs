@@ -35,6 +35,7 @@ public class ValidationTests
     {
         Assert.True("01310-100".IsCep());
         Assert.True("01.310-100".IsCep());
+        Assert.False("01x310-100".IsCep());
         Assert.True("01310100".IsCep());
         Assert.False("0131010".IsCep());
         Assert.False(((string)null).IsCep());

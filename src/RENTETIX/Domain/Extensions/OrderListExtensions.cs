@@ -61,7 +61,7 @@ namespace RENTETIX.Domain.Extensions
             string result;
             // Dates use a fixed-width year-first format so text order matches time order.
             if (value is DateTime) result = ((DateTime)value).ToString("yyyy-MM-ddTHH:mm:ss.fffZ");
-            else if (value is double) result = ((double)value).ToString("000000000");
+            else if (value is double) result = ((double)value).ToString("000000000.000000000");
             else if (value is int) result = ((int)value).ToString("000000000");
             else result = value.ToStr();
 
