@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.ComponentModel;
+using System.Text;
 using System.Reflection;
 
 namespace DRADANOR.LibDomain.Extensions
@@ -15,8 +17,9 @@ namespace DRADANOR.LibDomain.Extensions
 
             foreach (var obj in objects)
             {
-                // Values are written unquoted, with null as an empty field.
-                var values = string.Join(",", properties.Select(p => p.GetValue(obj)?.ToString() ?? string.Empty));
+                // Null is an empty field; a value holding a comma, quote or line break is quoted,
+                // with its quotes doubled.
+                var values = string.Join(",", properties.Select(p => GetField(p.GetValue(obj)?.ToString() ?? string.Empty)));
                 lines.Add(values);
             }
 
@@ -27,26 +30,25 @@ namespace DRADANOR.LibDomain.Extensions
         {
             // Empty lines, including a trailing newline, are dropped; the first remaining line
             // must be the header.
-            var lines = csv.Split('\n', StringSplitOptions.RemoveEmptyEntries);
+            var lines = GetRows(csv);
             var properties = typeof(T).GetProperties();
-            var header = lines[0].Split(',');
+            var header = lines[0];
             var objects = new List<T>();
 
-            foreach (var line in lines.Skip(1))
+            foreach (var values in lines.Skip(1))
             {
-                var values = line.Split(',');
                 var obj = new T();
 
-                for (int i = 0; i < header.Length; i++)
+                for (int i = 0; i < header.Length && i < values.Length; i++)
                 {
                     // Header names match property names exactly and case-sensitively; unknown
                     // columns are skipped.
                     var property = properties.FirstOrDefault(p => p.Name == header[i]);
                     if (property != null)
                     {
-                        // ChangeType uses the current culture and throws when the text does not
-                        // convert to the property type.
-                        var value = Convert.ChangeType(values[i], property.PropertyType);
+                        // The type's converter uses the current culture ("" gives null for T?) and
+                        // throws when the text does not convert to the property type.
+                        var value = TypeDescriptor.GetConverter(property.PropertyType).ConvertFromString(values[i]);
                         property.SetValue(obj, value);
                     }
                 }
@@ -54,6 +56,37 @@ namespace DRADANOR.LibDomain.Extensions
             }
 
             return objects;
+        }
+
+        private static string GetField(string value) =>
+            value.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0 ? value : "\"" + value.Replace("\"", "\"\"") + "\"";
+
+        /// <summary>
+        /// Splits the text into rows of fields at commas and line breaks (\n or \r\n) outside
+        /// double quotes; within quotes a doubled quote is one quote character.
+        /// </summary>
+        private static List<string[]> GetRows(string csv)
+        {
+            var rows = new List<string[]>();
+            var fields = new List<string>();
+            var field = new StringBuilder();
+            var quoted = false;
+            for (int i = 0; i <= csv.Length; i++)
+            {
+                var c = i < csv.Length ? csv[i] : '\n';
+                if (quoted && c == '"' && i + 1 < csv.Length && csv[i + 1] == '"') field.Append(csv[++i]);
+                else if (c == '"') quoted = !quoted;
+                else if (i < csv.Length && (quoted || (c != ',' && c != '\r' && c != '\n'))) field.Append(c);
+                else
+                {
+                    fields.Add(field.ToString());
+                    field.Clear();
+                    if (c == ',') continue;
+                    if (fields.Count > 1 || fields[0].Length > 0) rows.Add(fields.ToArray());
+                    fields.Clear();
+                }
+            }
+            return rows;
         }
     }
 }

@@ -169,16 +169,18 @@ namespace DRADANOR.LibDomain.Extensions
         private static string[] GetValuesVirgula(this string content)
         {
             // Quotes toggle quoted mode and are dropped, so "a,b",c gives a,b and c; a doubled
-            // quote adds no quote character.
+            // quote inside quotes adds one quote character.
             List<string> conteudoPorVirgula = new List<string>();
             // Starts null rather than empty, so ",x" gives null and "x".
             string valorAtual = null;
             bool dentroAspas = false;
+            char anterior = ',';
 
             foreach (char c in content)
             {
                 if (c == '"')
                 {
+                    if (!dentroAspas && anterior == '"') valorAtual += c;
                     dentroAspas = !dentroAspas;
                 }
                 else if (c == ',' && !dentroAspas)
@@ -190,6 +192,7 @@ namespace DRADANOR.LibDomain.Extensions
                 {
                     valorAtual += c;
                 }
+                anterior = c;
             }
             // Always at least one value: an empty line yields a single null.
             conteudoPorVirgula.Add(valorAtual); // Adicionar o último valor
@@ -240,7 +243,8 @@ namespace DRADANOR.LibDomain.Extensions
         {
             var props = model.GetPropsCsv();
 
-            string[] array = props.ConvertToArray(x => x.GetValueCsv(model));
+            // Quotes inside a value are doubled, so the field stays whole.
+            string[] array = props.ConvertToArray(x => x.GetValueCsv(model)?.Replace("\"", "\"\""));
 
             string line = array.NotEmptyEnum()
                 ? "\"" + array.EnumToStr("\",\"") + "\""

@@ -9,8 +9,7 @@ namespace DRADANOR.LibDomain.Extensions
         {
             using (MD5 md5 = MD5.Create())
             {
-                // ASCII turns every non-ASCII character into '?', so such strings can hash alike.
-                byte[] inputBytes = Encoding.ASCII.GetBytes(input);
+                byte[] inputBytes = Encoding.UTF8.GetBytes(input);
                 byte[] hash = md5.ComputeHash(inputBytes);
                 StringBuilder sb = new StringBuilder();
                 foreach (byte b in hash)

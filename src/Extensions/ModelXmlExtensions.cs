@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Xml.Serialization;
+using DRADANOR.LibDomain.ExtentionsDomain;
 
 namespace DRADANOR.LibDomain.Extensions
 {
@@ -18,10 +19,10 @@ namespace DRADANOR.LibDomain.Extensions
 
         public static Type GetXmlType(this object obj)
         {
-            // For a list the first generic argument is used, so a non-generic IList such as an
-            // array or ArrayList makes First throw.
+            // For a list the element type of an array or the first generic argument is used, so
+            // a non-generic IList such as an ArrayList makes First throw.
             var type = obj is System.Collections.IList list
-                ? list.GetType().GetGenericArguments().First()
+                ? list.GetType().GetElementType() ?? list.GetType().GetGenericArguments().First()
                 : obj.GetType();
             return type;
         }
@@ -57,8 +58,8 @@ namespace DRADANOR.LibDomain.Extensions
                 var element = prop.GetXmlElement();
                 if (element != null)
                 {
-                    // Element properties are written only through their own GetModelXml, so a
-                    // plain value such as a string or number yields null and is dropped.
+                    // Element properties are written through their own GetModelXml; a plain value
+                    // such as a string or number becomes <element>value</element>.
                     var val = obj.GetValueProp(prop.Name);
                     if (val != null)
                     {
@@ -66,7 +67,7 @@ namespace DRADANOR.LibDomain.Extensions
                         {
                             foreach (var item in list)
                             {
-                                var strItem = item.GetModelXml();
+                                var strItem = item.GetElementXml(element == "" ? prop.Name : element);
                                 if (strItem != null)
                                 {
                                     elements.Add(strItem);
@@ -75,7 +76,7 @@ namespace DRADANOR.LibDomain.Extensions
                         }
                         else
                         {
-                            var strItem = val.GetModelXml();
+                            var strItem = val.GetElementXml(element == "" ? prop.Name : element);
                             if (strItem != null)
                             {
                                 elements.Add(strItem);
@@ -96,9 +97,8 @@ namespace DRADANOR.LibDomain.Extensions
                     if (val != null)
                     {
                         val = val.GetValueXml();
-                        // Values are not passed through EncodeXml, so quotes or ampersands are
-                        // written as is.
-                        attributes.Add($"{attribute}=\"{val}\"");
+                        // Values are passed through EncodeXml, so quotes or ampersands are escaped.
+                        attributes.Add($"{attribute}=\"{val.ToString().EncodeXml()}\"");
                     }
                 }
             }
@@ -128,8 +128,18 @@ namespace DRADANOR.LibDomain.Extensions
         }
 
         /// <summary>
-        /// Dates are written without a time zone, and doubles with a dot decimal whatever the
-        /// current culture, e.g. 1.5 not 1,5.
+        /// A child with an XmlRoot is written by GetModelXml; a plain value (string, number, date)
+        /// as &lt;element&gt;value&lt;/element&gt;, and anything else not at all.
+        /// </summary>
+        private static string GetElementXml(this object item, string element)
+        {
+            if (!item.GetType().IsDataType()) return item.GetModelXml();
+            return $"<{element}>{item.GetValueXml().ToString().EncodeXml()}</{element}>";
+        }
+
+        /// <summary>
+        /// Dates are written without a time zone, and doubles, decimals and floats with a dot
+        /// decimal whatever the current culture, e.g. 1.5 not 1,5.
         /// </summary>
         public static object GetValueXml(this object value)
         {
@@ -137,9 +147,9 @@ namespace DRADANOR.LibDomain.Extensions
             {
                 value = date.ToString("yyyy-MM-ddTHH:mm:ss");
             }
-            else if (value is double dbl)
+            else if (value is double || value is decimal || value is float)
             {
-                value = dbl.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                value = ((IFormattable)value).ToString(null, System.Globalization.CultureInfo.InvariantCulture);
             }
             return value;
         }

@@ -27,7 +27,7 @@ namespace DRADANOR.LibDomain.Extensions
         public static string GetReport<TReportEnt>(this IEnumerable<TReportEnt> list) where TReportEnt : IReportEnt
         {
             var header = GetTitle<TReportEnt>();
-            // Values are written as-is, with no HTML encoding.
+            // Values are HTML-encoded: "a<b" is written as a&lt;b.
             var details = list.Select(x => x.GetDetail()).ToArray();
             var result = "<table>\n<thead>\n" + header + "\n</thead>\n<tbody>\n" + string.Join("\n", details) + "\n</tbody>\n</table>";
 
@@ -42,7 +42,7 @@ namespace DRADANOR.LibDomain.Extensions
             foreach (var reportAttr in reportAttrs)
             {
                 var value = reportAttr.Prop.GetValue(reportEnt) ?? string.Empty;
-                list.Add(String.Format("<td>{0}</td>", value));
+                list.Add(String.Format("<td>{0}</td>", value.ToString().EncodeXml()));
             }
 
             var result = "<tr>" + string.Join("", list) + "</tr>";

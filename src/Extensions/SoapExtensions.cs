@@ -1,6 +1,7 @@
 using System; 
 using System.IO; 
 using System.Xml; 
+using System.Text.RegularExpressions;
 using System.Xml.Serialization; 
 
 namespace DRADANOR.LibDomain.Extensions 
@@ -14,11 +15,11 @@ namespace DRADANOR.LibDomain.Extensions
         /// <returns></returns>
         public static string GetEnvelopeIn(this string xml)
         {
-            // These are plain text replacements. "<Envelope" also matches longer tag names such as
-            // "<EnvelopeX", and "<Body" also matches "<BodyPart".
-            var result = xml.Replace("<Envelope", "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"")
-                            .Replace("</Envelope>", "</soap:Envelope>")
-                            .Replace("<Body", "<soap:Body")
+            // Only the tags named Envelope and Body are renamed, not longer names such as
+            // "<EnvelopeX" or "<BodyPart".
+            var result = Regex.Replace(xml, @"<Envelope(?=[\s/>])", "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"")
+                            .Replace("</Envelope>", "</soap:Envelope>");
+            result = Regex.Replace(result, @"<Body(?=[\s/>])", "<soap:Body")
                             .Replace("</Body>", "</soap:Body>");
             return result;
         }

@@ -16,12 +16,12 @@ namespace DRADANOR.LibDomain.Extensions
             using (var jsonDoc = JsonDocument.ParseValue(ref reader))
             {
                 var root = jsonDoc.RootElement;
-                // Numbers go through double and the current culture, so 1.5 can come out as "1,5";
-                // objects, arrays and null give null.
+                // Numbers keep their JSON text, so 1.5 stays "1.5"; objects, arrays and null give
+                // null.
                 string json = root.ValueKind switch
                 {
                     JsonValueKind.String => root.GetString(),
-                    JsonValueKind.Number => root.GetDouble().ToString(),
+                    JsonValueKind.Number => root.GetRawText(),
                     JsonValueKind.True => "true",
                     JsonValueKind.False => "false",
                     _ => null
@@ -33,12 +33,8 @@ namespace DRADANOR.LibDomain.Extensions
 
         public override void Write(Utf8JsonWriter writer, string value, JsonSerializerOptions options)
         {
-            // The string is written as raw JSON, so it must already be JSON text: abc throws,
-            // while "abc" with quotes is written as a string.
-            using (JsonDocument doc = JsonDocument.Parse(value))
-            {
-                doc.RootElement.WriteTo(writer);
-            }
+            // The string is written as a JSON string: abc becomes "abc".
+            writer.WriteStringValue(value);
         }
     }
 }

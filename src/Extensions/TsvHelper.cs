@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.ComponentModel;
 using System.Reflection;
 
 namespace DRADANOR.LibDomain.Extensions
@@ -27,7 +28,7 @@ namespace DRADANOR.LibDomain.Extensions
         {
             // Empty lines, including a trailing newline, are dropped; the first remaining line
             // must be the header.
-            var lines = tsv.Split('\n', StringSplitOptions.RemoveEmptyEntries);
+            var lines = tsv.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
             var properties = typeof(T).GetProperties();
             var header = lines[0].Split('\t');
             var objects = new List<T>();
@@ -37,16 +38,16 @@ namespace DRADANOR.LibDomain.Extensions
                 var values = line.Split('\t');
                 var obj = new T();
 
-                for (int i = 0; i < header.Length; i++)
+                for (int i = 0; i < header.Length && i < values.Length; i++)
                 {
                     // Header names match property names exactly and case-sensitively; unknown
                     // columns are skipped.
                     var property = properties.FirstOrDefault(p => p.Name == header[i]);
                     if (property != null)
                     {
-                        // ChangeType uses the current culture and throws when the text does not
-                        // convert to the property type.
-                        var value = Convert.ChangeType(values[i], property.PropertyType);
+                        // The type's converter uses the current culture ("" gives null for T?) and
+                        // throws when the text does not convert to the property type.
+                        var value = TypeDescriptor.GetConverter(property.PropertyType).ConvertFromString(values[i]);
                         property.SetValue(obj, value);
                     }
                 }

@@ -273,9 +273,9 @@ namespace DRADANOR.LibDomain.Types
         [global::DRADANOR.LibDomain.Attributes.FormatAttr("xxxxxxxxxxxxxxxxxxxxxxxxxxxxxx")]
         name,
         /// <summary>
-        /// This mask holds 2 area digits and 8 number digits.
+        /// This mask holds 2 area digits and 9 number digits.
         /// </summary>
-        [global::DRADANOR.LibDomain.Attributes.FormatAttr("(99)99999-999")]
+        [global::DRADANOR.LibDomain.Attributes.FormatAttr("(99)99999-9999")]
         phone,
         [global::DRADANOR.LibDomain.Attributes.FormatAttr(null)]
         positive

@@ -12,7 +12,7 @@ namespace DRADANOR.LibDomain.Utils
     {
     // Usa o sum hash implementation.
     using (var md5 = MD5.Create()) {
-      byte[] inputBytes = Encoding.ASCII.GetBytes(input);
+      byte[] inputBytes = Encoding.UTF8.GetBytes(input);
       byte[] hashBytes = md5.ComputeHash(inputBytes);
 
       // Converte o byte array para hexadecimal string.

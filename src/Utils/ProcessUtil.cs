@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Text.RegularExpressions;
 using DRADANOR.LibDomain.Loggers;
 
 namespace DRADANOR.LibDomain.Utils
@@ -43,7 +44,8 @@ namespace DRADANOR.LibDomain.Utils
             }
             // With the default separator, the lines "starting", "hi", "finish" become "starting /
             // hi / finish".
-            var retProgram = String.Join(sepaProgram, loggers);
+            string retProgram;
+            lock (loggers) retProgram = String.Join(sepaProgram, loggers);
             Logger.Debug(retProgram);
             return retProgram;
         }
@@ -54,7 +56,7 @@ namespace DRADANOR.LibDomain.Utils
         {
             // Null and whitespace-only lines are dropped; a null Data marks the end of a stream.
             if (String.IsNullOrWhiteSpace(logger)) return;
-            loggers.Add(logger);
+            lock (loggers) loggers.Add(logger);
             Console.WriteLine(logger);
         }
         #endregion
@@ -106,8 +108,10 @@ namespace DRADANOR.LibDomain.Utils
         private static string GetCommandLineLinux(this string commandLine, string commandType = "c", int commandTime = 0, string commandSepa = " / ", string commandWork = null)
         /******************************************************/
         {
-            // The command is wrapped in double quotes after "-c", so bash gets it as one argument.
-            var command = GetExecute("/bin/bash", "-" + commandType + " \"" + commandLine + "\"", commandSepa, true, commandTime, commandWork);
+            // The command is wrapped in double quotes after "-c", with its own quotes and the
+            // backslashes before them escaped, so bash gets it whole as one argument.
+            var argument = Regex.Replace(Regex.Replace(commandLine, @"(\\*)""", @"$1$1\"""), @"(\\+)$", "$1$1");
+            var command = GetExecute("/bin/bash", "-" + commandType + " \"" + argument + "\"", commandSepa, true, commandTime, commandWork);
             return command;
         }
         #endregion

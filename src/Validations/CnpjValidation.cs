@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace DRADANOR.LibDomain.Validations
 {
@@ -29,8 +30,8 @@ namespace DRADANOR.LibDomain.Validations
 
             // Punctuation is stripped before the length check, so "12.345.678/0001-95" counts as
             // 14 digits.
-            cnpj = cnpj.Trim().Replace(".", "").Replace("-", "").Replace("/", "");
-            if (cnpj.Length != 14) return false;
+            cnpj = cnpj?.Trim().Replace(".", "").Replace("-", "").Replace("/", "");
+            if (cnpj?.Length != 14 || !cnpj.All(char.IsAsciiDigit)) return false;
 
             // Rejects a value made of one repeated digit, such as "00000000000000", even though it
             // passes the checksum.

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace DRADANOR.LibDomain.Validations
 {
@@ -27,10 +28,9 @@ namespace DRADANOR.LibDomain.Validations
             int[] multiplicador1 = { 10, 9, 8, 7, 6, 5, 4, 3, 2 };
             int[] multiplicador2 = { 11, 10, 9, 8, 7, 6, 5, 4, 3, 2 };
 
-            // Only dots and dashes are stripped, so any other character makes int.Parse throw
-            // rather than return false.
-            cpf = cpf.Trim().Replace(".", "").Replace("-", "");
-            if (cpf.Length != 11) return false;
+            // Only dots and dashes are stripped, so any other character fails the check.
+            cpf = cpf?.Trim().Replace(".", "").Replace("-", "");
+            if (cpf?.Length != 11 || !cpf.All(char.IsAsciiDigit)) return false;
 
             // Rejects a value made of one repeated digit, such as "11111111111".
             for(int j = 0; j < 10; j++)

@@ -16,7 +16,7 @@ namespace DRADANOR.LibDomain.Validations
     {
         static string[] _patterns =
         {
-            @"^[A-Za-z0-9](([_\.\-]?[a-zA-Z0-9]+)*)@([A-Za-z0-9]+)(([\.\-]?[a-zA-Z0-9]+)*)\.([A-Za-z]{2,})$",
+            @"^[A-Za-z0-9](([_\.\-]?[a-zA-Z0-9])*)@([A-Za-z0-9])(([\.\-]?[a-zA-Z0-9])*)\.([A-Za-z]{2,})$",
             @"^[a-zA-Z0-9._-]+@[a-zA-Z0-9.-]+\.[a-zA-Z]{2,}$",
         };
         public static bool IsEmailValid(this string email)

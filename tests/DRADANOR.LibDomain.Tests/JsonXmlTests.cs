@@ -1,5 +1,7 @@
 using Xunit;
 using System.Net;
+using System.Globalization;
+using System.Text.Json;
 using System.Xml.Serialization;
 using DRADANOR.LibDomain.Consumers;
 using DRADANOR.LibDomain.Extensions;
@@ -22,6 +24,10 @@ public class JsonXmlTests
             Assert.Equal((0, null), (p.Id, p.Name));
         }
         Assert.Equal("42", "{\"Name\":42}".GetObjectFromJsonConvert<P>().Name);
+        // issue 17 (28, 17): a number keeps its text; a plain string is written as a string
+        Assert.Equal("12345678901234567890", "{\"Name\":12345678901234567890}".GetObjectFromJsonConvert<P>().Name);
+        var options = new JsonSerializerOptions { Converters = { new StringJsonConverter() } };
+        Assert.Equal("{\"Id\":0,\"Name\":\"abc\"}", JsonSerializer.Serialize(new P { Name = "abc" }, options));
         Assert.True("{\"a\":1}".IsJson());
         Assert.True("{}".IsJsonValid());
         Assert.False("{}".IsJson());
@@ -40,6 +46,7 @@ public class JsonXmlTests
     }
 
     public class Row { public string Name { get; set; } public int Age { get; set; } }
+    public class RowNull { public string Name { get; set; } public int? Score { get; set; } public DayOfWeek Day { get; set; } }
 
     [Fact]
     public void J3_CsvTsvOfPublicProperties()
@@ -51,6 +58,13 @@ public class JsonXmlTests
         Assert.Equal("Name\tAge\nAna\t30", tsv);
         foreach (var back in new[] { CsvHelper<Row>.Deserialize(csv), TsvHelper<Row>.Deserialize(tsv) })
             Assert.Equal(("Ana", 30), (Assert.Single(back).Name, back[0].Age));
+        // issue 17 (11, 34, 40, 64): CRLF lines, an empty T? and an enum
+        var text = "Name,Score,Day\r\nx,,Friday\r\n";
+        foreach (var back in new[] { CsvHelper<RowNull>.Deserialize(text), TsvHelper<RowNull>.Deserialize(text.Replace(',', '\t')) })
+            Assert.Equal(("x", (int?)null, DayOfWeek.Friday), (Assert.Single(back).Name, back[0].Score, back[0].Day));
+        // issue 17 (25): a value with a comma, quotes and a line break comes back whole
+        var odd = new List<RowNull> { new() { Name = "a,\"b\"\nc" } };
+        Assert.Equal("a,\"b\"\nc", Assert.Single(CsvHelper<RowNull>.Deserialize(CsvHelper<RowNull>.Serialize(odd))).Name);
     }
 
     public class Item { [CsvField] public string Name { get; set; } [CsvField] public double Valor { get; set; } }
@@ -67,6 +81,8 @@ public class JsonXmlTests
             Assert.Equal("\"Name\",\"Valor\"\n\"Caneta\",\"1234.56\"", File.ReadAllText(file));
             var back = file.LoadFileCsv<Item>();
             Assert.Equal(("Caneta", 1234.56), (Assert.Single(back).Name, back[0].Valor));
+            file.SaveFileCsv(new[] { new Item { Name = "Caneta \"azul\"", Valor = 2 } }); // issue 17 (42)
+            Assert.Equal("Caneta \"azul\"", Assert.Single(file.LoadFileCsv<Item>()).Name);
         }
         finally { File.Delete(file); }
     }
@@ -107,6 +123,14 @@ public class JsonXmlTests
     [XmlRoot("Item")]
     public class XI { [XmlAttribute("cod")] public string Cod { get; set; } }
 
+    [XmlRoot("Nota")]
+    public class XN
+    {
+        [XmlAttribute("obs")] public string Obs { get; set; }
+        [XmlAttribute("valor")] public decimal Valor { get; set; }
+        [XmlElement("Data")] public string Data { get; set; }
+    }
+
     [Fact]
     public void J7_ModelXmlFromAttributes()
     {
@@ -114,6 +138,15 @@ public class JsonXmlTests
         Assert.Equal("<Pedido id=\"9\">\n<Item cod=\"1\"/>\n</Pedido>", xp.GetModelXml());
         Assert.Equal("Pedido", xp.GetXmlRoot());
         Assert.Null(new P().GetModelXml());
+        // issue 17 (39, 45, 43): escaped attribute, dot decimal under pt-BR, plain element kept
+        var old = CultureInfo.CurrentCulture;
+        try
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
+            Assert.Equal("<Nota obs=\"a&amp;&quot;b\" valor=\"1.5\">\n<Data>x&lt;y</Data>\n</Nota>",
+                new XN { Obs = "a&\"b", Valor = 1.5m, Data = "x<y" }.GetModelXml());
+        }
+        finally { CultureInfo.CurrentCulture = old; }
     }
 
     public class Envelope { public Body Body { get; set; } }
@@ -152,5 +185,6 @@ public class JsonXmlTests
         // no [ReportEnt]: every property, titled with its name; null → empty cell
         Assert.Contains("<tr><th>Name</th></tr>", new[] { new RPlain() }.GetReport());
         Assert.Contains("<tr><td></td></tr>", new[] { new RPlain() }.GetReport());
+        Assert.Contains("<tr><td>a&lt;b&gt;</td></tr>", new[] { new RPlain { Name = "a<b>" } }.GetReport()); // issue 17 (4)
     }
 }

@@ -66,6 +66,7 @@ public class UtilTests
     public void U6_ShellCommands()
     {
         Assert.Equal("starting / hi / finish", "echo hi".GetCommandLine());
+        Assert.Equal("starting / a b / finish", "echo \"a b\"".GetCommandLine()); // issue 16 (41)
         Assert.Equal("starting / a / b / finish", new[] { "echo a", "echo b" }.GetCommandLines());
         Assert.Equal("starting / a / finish", new[] { "echo a", "false", "echo b" }.GetCommandLines());
         Assert.Equal("starting|x|finish", ProcessUtil.GetExecute("/bin/echo", "x", "|"));

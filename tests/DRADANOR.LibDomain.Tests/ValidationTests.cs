@@ -1,4 +1,5 @@
 using Xunit;
+using DRADANOR.LibDomain.Extensions;
 using DRADANOR.LibDomain.Types;
 using DRADANOR.LibDomain.Validations;
 
@@ -16,6 +17,8 @@ public class ValidationTests
         Assert.False("11.222.333/0001-80".IsCnpj());
         Assert.Throws<CpfException>(() => "123".IsCpfValid());
         Assert.Throws<CnpjException>(() => "11.222.333/0001-80".IsCnpjValid());
+        Assert.False("52998224a25".IsCpf()); // issue 16 (38, 32): a letter fails, not throws
+        Assert.False("11.222.33x/0001-81".IsCnpj());
 
         Assert.True("529.982.247-25".IsDocto());
         Assert.True("11.222.333/0001-81".IsDoctoValid());
@@ -54,6 +57,8 @@ public class ValidationTests
         Assert.False("abc".IsEmail());
         Assert.False(((string)null).IsEmail());
         Assert.Throws<EmailException>(() => "john@".IsEmailValid());
+        var letters = new string('a', 40) + "!"; // issue 16 (2): answered at once
+        Assert.True(Task.Run(() => Assert.False(letters.IsEmail())).Wait(5000));
     }
 
     [Fact]
@@ -63,6 +68,7 @@ public class ValidationTests
         Assert.True("11912345678".IsPhoneValid());
         Assert.False("1234567".IsPhone());
         Assert.Throws<PhoneException>(() => "1234567".IsPhoneValid());
+        Assert.Equal("(11)98765-4321", FormatType.phone.GetMask("11987654321")); // issue 16 (19)
     }
 
     [Fact]
