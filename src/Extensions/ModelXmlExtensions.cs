@@ -60,6 +60,8 @@ namespace DRADANOR.LibDomain.Extensions
                 {
                     // Element properties are written through their own GetModelXml; a plain value
                     // such as a string or number becomes <element>value</element>.
+                    // An [XmlElement] without a name takes the property's name.
+                    if (element == "") element = prop.Name;
                     var val = obj.GetValueProp(prop.Name);
                     if (val != null)
                     {
@@ -67,7 +69,7 @@ namespace DRADANOR.LibDomain.Extensions
                         {
                             foreach (var item in list)
                             {
-                                var strItem = item.GetElementXml(element == "" ? prop.Name : element);
+                                var strItem = item.GetElementXml(element);
                                 if (strItem != null)
                                 {
                                     elements.Add(strItem);
@@ -76,7 +78,7 @@ namespace DRADANOR.LibDomain.Extensions
                         }
                         else
                         {
-                            var strItem = val.GetElementXml(element == "" ? prop.Name : element);
+                            var strItem = val.GetElementXml(element);
                             if (strItem != null)
                             {
                                 elements.Add(strItem);
