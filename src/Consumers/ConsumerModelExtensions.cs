@@ -7,7 +7,7 @@ namespace DRADANOR.LibDomain.Consumers
 	public static class ConsumerModelExtensions
 	{
 		/// <summary>
-		/// Shared across all callers and not synchronised; one request object per site.
+		/// Shared across all callers and locked; one request object per site.
 		/// </summary>
 		private static Dictionary<string, IConsumerReq> _consumers = new Dictionary<string, IConsumerReq>();
 
@@ -25,16 +25,19 @@ namespace DRADANOR.LibDomain.Consumers
 		/// </summary>
 		public static IConsumerReq GetConsumer(this string site)
 		{
-			var cons = _consumers.GetValue(site);
-
-			if (cons == null)
+			lock (_consumers)
 			{
-				cons = ConsumerReq.New();
+				var cons = _consumers.GetValue(site);
 
-				_consumers[site] = cons;
+				if (cons == null)
+				{
+					cons = ConsumerReq.New();
+
+					_consumers[site] = cons;
+				}
+
+				return cons;
 			}
-
-			return cons;
 		}
 
 		public static ConsumerResp<TItem> GetConsumerModel<TItem>(this IConsumerResp model)

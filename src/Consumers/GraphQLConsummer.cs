@@ -113,7 +113,7 @@ namespace DRADANOR.LibDomain.Consumers
     {
         public string Message { get; set; }
         public GraphQLLocation[] Locations { get; set; }
-        public string[] Path { get; set; }
+        public object[] Path { get; set; }
         public JsonElement? Extensions { get; set; }
     }
 

@@ -57,7 +57,7 @@ namespace DRADANOR.LibDomain.Extensions
             // are stripped from the list text.
             var commands = GetCommandList("nicconfig where IPEnabled=True", "ipaddress");
             var result = commands?.FirstOrDefault();
-            result = result.Replace("{", "").Replace("\"", "").Replace(", ", ",");
+            result = result.Replace("{", "").Replace("}", "").Replace("\"", "").Replace(", ", ",");
             result = result.Contains(",") ? result.Split(',')[0] : result;
             return result;
         }

@@ -92,9 +92,8 @@ namespace DRADANOR.LibDomain.Extensions
                         // default value.
                         var value = onGetValue?.Invoke(code) ?? item.GetDefaultValue()?.ToString();
                         // A code is kept only once, so if several assemblies define the same enum,
-                        // the first one found wins. A first pair with a null Code would throw
-                        // here.
-                        if (result.Any(x => x.Code.Equals(code))) return;
+                        // the first one found wins.
+                        if (result.Any(x => code.Equals(x.Code))) return;
                         var item_ = new EnumValueModel()
                         {
                             Code = code,

@@ -29,9 +29,8 @@ namespace DRADANOR.LibDomain.Extensions
             var idxini = str.IndexOf(ini);
             if (idxini > -1)
             {
-                // fin is searched from the start of the whole string, not after ini, so a fin
-                // before ini gives a negative length and Remove throws.
-                var idxfin = str.IndexOf(fin);
+                // fin is searched after ini, so a fin before ini is not taken.
+                var idxfin = str.IndexOf(fin, idxini + ini.Length);
                 if (idxfin > -1)
                 {
                     var tam = idxfin - idxini + fin.Length;

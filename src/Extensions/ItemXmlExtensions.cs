@@ -7,6 +7,8 @@ namespace DRADANOR.LibDomain.Extensions
             // An empty input is returned as is so GetItemXml is never called on it.
             if (xml.IsEmpty()) return xml;
             var xmlrem = xml.GetItemXml(cod, true);
+            // A cod that is not present leaves the text as it is.
+            if (xmlrem == null) return xml;
             // Replace removes every occurrence of the matched text, not just the first.
             xml = xml.Replace(xmlrem, "");
             return xml;

@@ -60,9 +60,8 @@ namespace DRADANOR.LibDomain.Extensions
         /// </summary>
         public static void AddItem<TItem>(this List<TItem> list, TItem item)
         {
-            // This is an O(n) scan. A null item makes x.Equals throw if the list already holds a
-            // null element.
-            if (!list.Any(x => x.Equals(item)))
+            // This is an O(n) scan; a null element is compared without being called.
+            if (!list.Any(x => Equals(x, item)))
                 list.Add(item);
         }
 

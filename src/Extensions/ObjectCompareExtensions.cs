@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using DRADANOR.LibDomain.ExtentionsDomain;
 
 namespace DRADANOR.LibDomain.Extensions
 {
@@ -38,8 +39,10 @@ namespace DRADANOR.LibDomain.Extensions
                         regs = GetCompareProp(propOrig, valRefe, valNova, objOrig);
                         break;
                     case ObjectCompareType.Clas:
-                        // Nested classes recurse; a null valRefe makes GetType throw.
-                        regs = GetCompareModel(valRefe, valNova);
+                        // Nested classes recurse; a null on either side is compared as a value.
+                        regs = valRefe == null || valNova == null
+                            ? GetCompareProp(propOrig, valRefe, valNova, objOrig)
+                            : GetCompareModel(valRefe, valNova);
                         break;
                 }
 
@@ -56,26 +59,36 @@ namespace DRADANOR.LibDomain.Extensions
             this PropertyInfo prop, IList listOrig, IList listDest)
         {
             var ret = new List<ObjectCompareModel>();
-            // Items are paired by the value of their first property; items with no match on the
-            // other side produce no record, so additions and removals go unreported.
-            for (int i = 0; i < listOrig.Count; i++)
+            // Items are paired by the value of their first property; an item with no match on the
+            // other side is recorded as removed (Old holds its key) or added (New holds it). A
+            // null list counts as empty.
+            for (int i = 0; i < (listOrig?.Count ?? 0); i++)
             {
                 var valRefe = listOrig[i];
                 var c1nameRefe = valRefe.GetValueFirst();
-                for (int j = 0; j < listDest.Count; j++)
+                var found = false;
+                for (int j = 0; j < (listDest?.Count ?? 0); j++)
                 {
                     var valNova = listDest[j];
                     var c1nameNova = valNova.GetValueFirst();
-                    // A null first-property value in listOrig makes Equals throw.
-                    if (c1nameRefe.Equals(c1nameNova))
+                    if (Equals(c1nameRefe, c1nameNova))
                     {
-                        var regs = GetCompareModel(valRefe, valNova);
+                        found = true;
+                        // Plain values that share their key are equal.
+                        var regs = valRefe.GetType().IsDataType() ? null : GetCompareModel(valRefe, valNova);
                         if (regs != null)
                         {
                             ret.AddRange(regs);
                         }
                     }
                 }
+                if (!found) ret.Add(new ObjectCompareModel { Ent = prop.ReflectedType.Name, Atr = prop.Name, Old = $"{c1nameRefe}" });
+            }
+            for (int j = 0; j < (listDest?.Count ?? 0); j++)
+            {
+                var c1nameNova = listDest[j].GetValueFirst();
+                if (!(listOrig?.Cast<object>().Any(x => Equals(x.GetValueFirst(), c1nameNova)) ?? false))
+                    ret.Add(new ObjectCompareModel { Ent = prop.ReflectedType.Name, Atr = prop.Name, New = $"{c1nameNova}" });
             }
 
             // Returns null instead of an empty array when nothing changed.
@@ -107,7 +120,9 @@ namespace DRADANOR.LibDomain.Extensions
 
         public static object GetValueFirst(this object obj)
         {
-            // Relies on reflection order for "first", and throws when the type has no properties.
+            // Relies on reflection order for "first"; a plain value such as an int or a string is
+            // its own key.
+            if (obj.GetType().IsDataType()) return obj;
             var first = obj.GetType().GetProperties().FirstOrDefault();
             var val = first.GetValue(obj);
             return val;

@@ -9,17 +9,17 @@ namespace DRADANOR.LibDomain.Extensions
         public string New { get; set; }
 
         /// <summary>
-        /// The JSON is built by hand without escaping, so a quote inside a value breaks the output.
+        /// The JSON is built by hand; each value is escaped, and a null one is written as "".
         /// </summary>
         public override string ToString()
         {
             return 
                 "{" +
-                $"\"Ent\":\"{this.Ent}\"," +
-                $"\"Key\":\"{this.Key}\"," +
-                $"\"Atr\":\"{this.Atr}\"," +
-                $"\"Old\":\"{this.Old}\"," +
-                $"\"New\":\"{this.New}\"" +
+                $"\"Ent\":{(this.Ent ?? "").GetJson()}," +
+                $"\"Key\":{(this.Key ?? "").GetJson()}," +
+                $"\"Atr\":{(this.Atr ?? "").GetJson()}," +
+                $"\"Old\":{(this.Old ?? "").GetJson()}," +
+                $"\"New\":{(this.New ?? "").GetJson()}" +
                 "}";
         }
     }

@@ -17,7 +17,7 @@ namespace DRADANOR.LibDomain.Extensions
             foreach (PropertyInfo prop in props)
             {
                 var value = prop.GetValue(obj);
-                if (value != null) { continue; }
+                if (value != null || !prop.CanWrite) { continue; }
                 value = prop.PropertyType.ToValueDef();
                 prop.SetValue(obj, value);
             }

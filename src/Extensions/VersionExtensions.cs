@@ -17,7 +17,8 @@ namespace DRADANOR.LibDomain.Extensions
             obj.GetType().Assembly
         };
 
-        var message = assemblies.Select(assembly => $"{assembly.GetName().Name} -> {assembly.GetName().Version}");
+        // A host without a managed entry assembly gives no entry line.
+        var message = assemblies.Where(assembly => assembly != null).Select(assembly => $"{assembly.GetName().Name} -> {assembly.GetName().Version}");
 
         var input = string.Join("\n", message);
         Logger.Info($"version\n{input}");

@@ -13,7 +13,7 @@ namespace DRADANOR.LibDomain.Interfaces
     {
         /// <summary>
         /// dat and tip are always written; met, msg, arq, det and env appear only when they are not
-        /// null.
+        /// null, escaped for the format.
         /// </summary>
         public static string GetLogArq(this ILogEnt model, ILogEntFormat format)
         {
@@ -23,29 +23,29 @@ namespace DRADANOR.LibDomain.Interfaces
             {
                 ILogEntFormat.atr => "<log dat=\"" + model.dat + "\" " +
                         "tip=\"" + model.tip + "\" " +
-                        (model.met != null ? "met=\"" + model.met + "\" " : null) +
-                        (model.msg != null ? "msg=\"" + model.msg + "\" " : null) +
-                        (model.arq != null ? "arq=\"" + model.arq + "\" " : null) +
-                        (model.det != null ? "det=\"" + model.det + "\" " : null) +
-                        (model.env != null ? "env=\"" + model.env + "\" " : null) + "/>\r\n\r\n",
+                        (model.met != null ? "met=\"" + model.met.EncodeXml() + "\" " : null) +
+                        (model.msg != null ? "msg=\"" + model.msg.EncodeXml() + "\" " : null) +
+                        (model.arq != null ? "arq=\"" + model.arq.EncodeXml() + "\" " : null) +
+                        (model.det != null ? "det=\"" + model.det.EncodeXml() + "\" " : null) +
+                        (model.env != null ? "env=\"" + model.env.EncodeXml() + "\" " : null) + "/>\r\n\r\n",
 
                 ILogEntFormat.json => "{" +
                         "\"dat\":\"" + model.dat + "\"," +
                         "\"tip\":\"" + model.tip + "\"" +
-                        (model.met != null ? ",\"met\":\"" + model.met + "\"" : string.Empty) +
-                        (model.msg != null ? ",\"msg\":\"" + model.msg + "\"" : string.Empty) +
-                        (model.arq != null ? ",\"arq\":\"" + model.arq + "\"" : string.Empty) +
-                        (model.det != null ? ",\"det\":\"" + model.det + "\"" : string.Empty) +
-                        (model.env != null ? ",\"env\":\"" + model.env + "\"" : string.Empty) + "},\r\n\r\n",
+                        (model.met != null ? ",\"met\":" + model.met.GetJson() : string.Empty) +
+                        (model.msg != null ? ",\"msg\":" + model.msg.GetJson() : string.Empty) +
+                        (model.arq != null ? ",\"arq\":" + model.arq.GetJson() : string.Empty) +
+                        (model.det != null ? ",\"det\":" + model.det.GetJson() : string.Empty) +
+                        (model.env != null ? ",\"env\":" + model.env.GetJson() : string.Empty) + "},\r\n\r\n",
 
                 _ => "<log>\r\n" +
                         "<dat>" + model.dat + "</dat>\r\n" +
                         "<tip>" + model.tip + "</tip>\r\n" +
-                        (model.met != null ? "<met>" + model.met + "</met>\r\n" : null) +
-                        (model.msg != null ? "<msg>" + model.msg + "</msg>\r\n" : null) +
-                        (model.arq != null ? "<arq>" + model.arq + "</arq>\r\n" : null) +
-                        (model.det != null ? "<det>" + model.det + "</det>\r\n" : null) +
-                        (model.env != null ? "<env>" + model.env + "</env>\r\n" : null) + "</log>\r\n\r\n",
+                        (model.met != null ? "<met>" + model.met.EncodeXml() + "</met>\r\n" : null) +
+                        (model.msg != null ? "<msg>" + model.msg.EncodeXml() + "</msg>\r\n" : null) +
+                        (model.arq != null ? "<arq>" + model.arq.EncodeXml() + "</arq>\r\n" : null) +
+                        (model.det != null ? "<det>" + model.det.EncodeXml() + "</det>\r\n" : null) +
+                        (model.env != null ? "<env>" + model.env.EncodeXml() + "</env>\r\n" : null) + "</log>\r\n\r\n",
             };
 
             return txt;

@@ -15,7 +15,10 @@ namespace DRADANOR.LibDomain.Interfaces
             tableUpdate.Id = id;
         }
 
-        public static void ComIdNew<TEntity>(this TEntity tableUpdate, string id = null!)
+        /// <summary>
+        /// Returns the entity, which is a new instance when tableUpdate is null.
+        /// </summary>
+        public static TEntity ComIdNew<TEntity>(this TEntity tableUpdate, string id = null!)
             where TEntity : ITableUpdate
         {
             tableUpdate = tableUpdate ?? (TEntity)Activator.CreateInstance(typeof(TEntity));
@@ -24,6 +27,7 @@ namespace DRADANOR.LibDomain.Interfaces
             // is always assigned.
             var idtry = !string.IsNullOrWhiteSpace(id) ? id : GuidExtensions.GetGuid(null);
             tableUpdate.Id = idtry;
+            return tableUpdate;
         }
     }
 }

@@ -208,7 +208,8 @@ namespace DRADANOR.LibDomain.Repositories
         {
             Execute(() =>
             {
-                GetDbCommand(cmd).ExecuteNonQuery();
+                using var command = GetDbCommand(cmd);
+                command.ExecuteNonQuery();
             });
         }
 
@@ -218,7 +219,8 @@ namespace DRADANOR.LibDomain.Repositories
 
             Execute(() =>
             {
-                result = Convert.ToInt64(GetDbCommand(sql).ExecuteScalar());
+                using var command = GetDbCommand(sql);
+                result = Convert.ToInt64(command.ExecuteScalar());
             });
 
             return result;

@@ -45,7 +45,7 @@ namespace DRADANOR.LibDomain.Repositories
 
         private ClaimsModel GetClaimsModel()
         {
-            if (_claimsModel != null && _claimsModel.GetClaims()?.Any() != null) return _claimsModel;
+            if (_claimsModel != null && _claimsModel.GetClaims()?.Any() == true) return _claimsModel;
 
             var claims = GetClaims();
 

@@ -56,6 +56,7 @@ public class BridgeTests : IClassFixture<BridgeFixture>
         var root = new { a = 1 }.GetBridgePont(ContType.Json, RestType.Post, _fx.Target.Url, "echo");
         Assert.Equal("json", root.contentType);
         Assert.Equal("{\"a\":1}", root.GetResponseBridge());
+        Assert.Equal("{\"a\":1}", new { a = 1 }.GetBridgePont(ContType.Json, RestType.Patch, _fx.Target.Url, "echo").GetResponseBridge());
     }
 
     [Fact]

@@ -259,7 +259,7 @@ public class ConsumerTests
         using var server = new LocalHttpServer(r => r.PathQuery switch
         {
             "/ok" => (200, "{\"data\":{\"user\":{\"name\":\"Ana\"}}}"),
-            "/err" => (200, "{\"errors\":[{\"message\":\"bad id\"}]}"),
+            "/err" => (200, "{\"errors\":[{\"message\":\"bad id\",\"path\":[\"users\",0]}]}"),
             _ => (500, "down"),
         });
         var ok = await new GraphQLConsumer(server.Url + "ok").QueryAsync<UserResp>("q", "U", new { id = 7 });

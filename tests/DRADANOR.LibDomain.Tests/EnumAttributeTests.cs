@@ -71,6 +71,7 @@ public class EnumAttributeTests
         var values = "GroupTypeLib".GetEnumValues();
         Assert.Equal(new[] { "Product|Produto|1h", "Person|Pessoa|1h", "Order|Pedido|1h", "Invoice|Fiscal|1h" },
             values.Select(v => $"{v.Code}|{v.Desc}|{v.Value}"));
+        Assert.Equal(new[] { null, "Product" }, "GroupTypeLib".GetEnumValues(enumValuePar: new EnumValueModel(desc: "Todos")).Take(2).Select(v => v.Code));
     }
 
     [Fact]

@@ -95,10 +95,12 @@ public class JsonXmlTests
         Assert.Equal("7", xml.GetItemXml("id"));
         Assert.Equal("<n>x</n>", xml.GetItemTag("<n>", "</n>", true));
         Assert.Equal("<r id=\"7\"></r>", xml.RemItemTag("<n>", "</n>"));
+        Assert.Equal("</n><r id=\"7\"></r>", ("</n>" + xml).RemItemTag("<n>", "</n>"));
         // issue 12 (1): an attribute's value ends at its first closing quote
         Assert.Equal("55", "<pedido num=\"55\" loja=\"SP\"><i/></pedido>".GetItemAtr("num"));
         Assert.Equal("<r><n>x</n></r>", xml.DelItemXml("id"));
         Assert.Equal("<a>1</a><b>9</b>", "<a>1</a><b>2</b>".PutItemXml("b", 9, true));
+        Assert.Equal("<a>1</a><c>9</c>", "<a>1</a>".PutItemXml("c", 9, true));
         var dict = "<a>1</a><b>2</b>".XmlToDict();
         Assert.Equal(new Dictionary<string, string> { ["a"] = "1", ["b"] = "2" }, dict);
         Assert.Equal("<a>1</a><b>2</b>", dict.ToItemXml());

@@ -20,7 +20,14 @@ public class ObjectTests
         Assert.Empty(new P { Id = 42 }.GetCompareModel(new P { Id = 42, Name = "B" }));
         // issue 8 (10): a destination of another type with the same property names
         Assert.Equal("B", Assert.Single(new P { Id = 42, Name = "A" }.GetCompareModel(new Q { Id = 42, Name = "B" })).New);
+        // issue 19 (27, 35, 46): a nested object gone, list items added and removed, a list of ints gone
+        var before = new Ord { Id = 1, Cli = new P { Id = 5 }, Items = new() { new P { Id = 1, Name = "a" }, new P { Id = 2 } }, Tags = new() { 1, 2 } };
+        var after = new Ord { Id = 1, Items = new() { new P { Id = 1, Name = "b" }, new P { Id = 3 } } };
+        Assert.Equal(new[] { "Cli:ObjectTests+P>", "Name:a>b", "Items:2>", "Items:>3", "Tags:1>", "Tags:2>" },
+            before.GetCompareModel(after).Select(r => $"{r.Atr}:{r.Old}>{r.New}"));
     }
+
+    public class Ord { public int Id { get; set; } public P Cli { get; set; } public List<P> Items { get; set; } public List<int> Tags { get; set; } }
 
     public class U
     {
@@ -55,7 +62,12 @@ public class ObjectTests
         Assert.Null(tgt.Name);
         tgt.SetDefaultValue();
         Assert.Equal("", tgt.Name);
+        var withCalc = new WithCalc();
+        withCalc.SetDefaultValue();
+        Assert.Equal("", withCalc.Name);
     }
+
+    public class WithCalc { public string Calc => null; public string Name { get; set; } }
 
     public class EntV : IEntityValid { [IEntityId] public int Id { get; set; } public string Name { get; set; } }
     public class Holder { public EntV Ent { get; set; } }
@@ -181,8 +193,8 @@ public class ObjectTests
     [Fact]
     public void O11_OrderListDoubleKeepsFraction() // issue 12 (3)
     {
-        var list = new List<Val> { new() { N = "a", V = 2.9 }, new() { N = "b", V = 2.6 }, new() { N = "c", V = 2.7 }, new() { N = "d", V = 10 } };
-        Assert.Equal("b,c,a,d", string.Join(",", list.GetOrderList("V")));
+        var list = new List<Val> { new() { N = "a", V = 2.9 }, new() { N = "b", V = 2.6 }, new() { N = "c", V = 2.7 }, new() { N = "d", V = 10 }, new() { N = "e", V = -1 }, new() { N = "f", V = -3 } };
+        Assert.Equal("f,e,b,c,a,d", string.Join(",", list.GetOrderList("V")));
     }
 
     public class Rec : ITableUpdate

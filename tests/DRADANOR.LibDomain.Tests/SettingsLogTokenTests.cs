@@ -70,6 +70,9 @@ public class SettingsLogTokenTests
         Assert.Equal("[ 2024-01-01 10:00:00 ]\r\ntip: info / met: \r\nmsg: ok\r\narq: \r\ndet: \r\n", log.GetLogCon());
         foreach (var format in new[] { ILogEntFormat.xml, ILogEntFormat.json })
             Assert.Equal("ok", new List<LogEnt> { log }.GetLogList(format).GetLogList(format).Single().msg);
+        var text = new LogEnt { dat = "2024-01-01", tip = "erro", msg = "Value \"a\" <b> & c:\\x" };
+        Assert.Equal(text.msg, ("<logs>" + text.GetLogArq(ILogEntFormat.xml) + "</logs>").GetLogList(ILogEntFormat.xml).Single().msg);
+        Assert.Equal(text.msg, ("[" + text.GetLogArq(ILogEntFormat.json).TrimEnd(',', '\r', '\n') + "]").GetLogList(ILogEntFormat.json).Single().msg);
 
         var (stdout, stderr, oldOut, oldErr) = (new StringWriter(), new StringWriter(), Console.Out, Console.Error);
         Console.SetOut(stdout);

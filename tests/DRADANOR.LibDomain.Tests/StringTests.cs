@@ -48,6 +48,7 @@ public class StringTests
         Assert.True("  ".IsLetrasOuEspacos());
         Assert.Equal("1/2", "a1/b2".SoDigitosOuBarra());
         Assert.Equal(0, ((string)null).GetLength());
+        Assert.False((CaracterFlag.Alfa | CaracterFlag.AlfaNumerico).HasFlag(CaracterFlag.Numerico));
     }
 
     [Fact]

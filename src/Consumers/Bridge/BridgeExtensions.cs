@@ -87,7 +87,7 @@ namespace DRADANOR.LibDomain.Consumers.Bridge {
         public static void SendBridge(this DRADANOR.LibDomain.Models.NotificationEmailModel.Root notificationModel) {
             var bridgeModel = GetBridgeSend(notificationModel);
             var retModel = GetResponseBridge(bridgeModel);
-            CheckUtil.That(MailExtensions.IsFail(retModel.Type), "Type", retModel.Message);
+            CheckUtil.That(retModel == null || MailExtensions.IsFail(retModel.Type), "Type", retModel?.Message ?? "bridge send failed");
         }
 
         public static SendBridgeModel.Root GetBridgeSend(

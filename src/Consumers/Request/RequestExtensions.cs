@@ -29,7 +29,7 @@ namespace DRADANOR.LibDomain.Consumers.Request {
                 reqMsg.Content = new FormUrlEncodedContent(request.formData);
             }
             // configura o conteudo JSON,TEXT,XML
-            if (request.body != null && ",post,put,".Contains(request.method.ToLower())) {
+            if (request.body != null && ",post,put,patch,".Contains("," + request.method.ToLower() + ",")) {
                 switch (request.contentType.ToLower()) {
                     case "json":
                         reqMsg.Content = new StringContent(request.body, Encoding.UTF8, "application/json");

@@ -59,10 +59,13 @@ namespace RENTETIX.Domain.Extensions
             if (value is double?) value = (double?)value;
             if (value is int?) value = (int?)value;
             string result;
-            // Dates use a fixed-width year-first format so text order matches time order.
+            // Dates use a fixed-width year-first format so text order matches time order; numbers
+            // are shifted to be non-negative, so -5 sorts before -3 and both before 2.
             if (value is DateTime) result = ((DateTime)value).ToString("yyyy-MM-ddTHH:mm:ss.fffZ");
-            else if (value is double) result = ((double)value).ToString("000000000.000000000");
-            else if (value is int) result = ((int)value).ToString("000000000");
+            else if (value is double) result = (double)value < 0
+                ? "0" + (1e9 + (double)value).ToString("000000000.000000000")
+                : "1" + ((double)value).ToString("000000000.000000000");
+            else if (value is int) result = ((long)(int)value - int.MinValue).ToString("0000000000");
             else result = value.ToStr();
 
             return result;
