@@ -62,6 +62,7 @@ namespace DRADANOR.LibDomain.Extensions
             // Items are paired by the value of their first property; an item with no match on the
             // other side is recorded as removed (Old holds its key) or added (New holds it). A
             // null list counts as empty.
+            var matched = new HashSet<int>();
             for (int i = 0; i < (listOrig?.Count ?? 0); i++)
             {
                 var valRefe = listOrig[i];
@@ -74,6 +75,7 @@ namespace DRADANOR.LibDomain.Extensions
                     if (Equals(c1nameRefe, c1nameNova))
                     {
                         found = true;
+                        matched.Add(j);
                         // Plain values that share their key are equal.
                         var regs = valRefe.GetType().IsDataType() ? null : GetCompareModel(valRefe, valNova);
                         if (regs != null)
@@ -86,9 +88,8 @@ namespace DRADANOR.LibDomain.Extensions
             }
             for (int j = 0; j < (listDest?.Count ?? 0); j++)
             {
-                var c1nameNova = listDest[j].GetValueFirst();
-                if (!(listOrig?.Cast<object>().Any(x => Equals(x.GetValueFirst(), c1nameNova)) ?? false))
-                    ret.Add(new ObjectCompareModel { Ent = prop.ReflectedType.Name, Atr = prop.Name, New = $"{c1nameNova}" });
+                if (!matched.Contains(j))
+                    ret.Add(new ObjectCompareModel { Ent = prop.ReflectedType.Name, Atr = prop.Name, New = $"{listDest[j].GetValueFirst()}" });
             }
 
             // Returns null instead of an empty array when nothing changed.
