@@ -16,8 +16,7 @@ namespace DRADANOR.LibDomain.Attributes
     {
         public static AjustJsonAttribute GetAjustJsonAttr(this System.Type type)
         {
-            var attr = type.GetCustomAttribute<AjustJsonAttribute>();
-            return attr;
+            return type.GetCustomAttribute<AjustJsonAttribute>();
         }
 
         public static bool IsAjustJson(this System.Type type)

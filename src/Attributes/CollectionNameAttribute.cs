@@ -23,14 +23,12 @@ namespace DRADANOR.LibDomain.Attributes
 
         public static CollectionNameAttribute GetCollectionAttr(this System.Type type)
         {
-            var attr = type.GetCustomAttribute<CollectionNameAttribute>();
-            return attr;
+            return type.GetCustomAttribute<CollectionNameAttribute>();
         }
 
         public static CollectionNameAttribute GetCollectionAttr(this object obj)
         {
-            var attr = GetCollectionAttr(obj.GetType());
-            return attr;
+            return GetCollectionAttr(obj.GetType());
         }
 
         /// <summary>
@@ -46,8 +44,7 @@ namespace DRADANOR.LibDomain.Attributes
 
         public static string GetCollectionName(this object obj)
         {
-            var collName = GetCollectionName(obj.GetType());
-            return collName;
+            return GetCollectionName(obj.GetType());
         }
 
     }

@@ -23,8 +23,7 @@ namespace DRADANOR.LibDomain.Attributes
     {
         public static ConditionAttribute GetConditionAttr(this PropertyInfo prop)
         {
-            var attr = prop.GetCustomAttribute<ConditionAttribute>();
-            return attr;
+            return prop.GetCustomAttribute<ConditionAttribute>();
         }
 
         /// <summary>
@@ -32,14 +31,12 @@ namespace DRADANOR.LibDomain.Attributes
         /// </summary>
         public static ConditionType GetConditionType(this PropertyInfo prop)
         {
-            var type = GetConditionAttr(prop)?.Type ?? ConditionType.Equal;
-            return type;
+            return GetConditionAttr(prop)?.Type ?? ConditionType.Equal;
         }
 
         public static string GetConditionName(this PropertyInfo prop)
         {
-            var name = GetConditionAttr(prop)?.Name ?? prop.Name;
-            return name;
+            return GetConditionAttr(prop)?.Name ?? prop.Name;
         }
     }
 }

@@ -16,8 +16,7 @@ namespace DRADANOR.LibDomain.Attributes
     {
         public static ConvertJsonAttribute GetConvertJsonAttr(this System.Type type)
         {
-            var attr = type.GetCustomAttribute<ConvertJsonAttribute>();
-            return attr;
+            return type.GetCustomAttribute<ConvertJsonAttribute>();
         }
 
         public static bool IsConvertJson(this System.Type type)

@@ -22,8 +22,7 @@ namespace DRADANOR.LibDomain.Attributes
 
         public static DatabaseAttribute GetDatabaseAttr(this System.Type type)
         {
-            var attr = type.GetCustomAttribute<DatabaseAttribute>();
-            return attr;
+            return type.GetCustomAttribute<DatabaseAttribute>();
         }
 
         /// <summary>

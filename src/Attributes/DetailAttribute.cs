@@ -24,8 +24,7 @@ namespace DRADANOR.LibDomain.Attributes
     {
         public static DetailAttribute GetDetailAttribute(this PropertyInfo prop)
         {
-            var attr = prop.GetCustomAttribute<DetailAttribute>();
-            return attr;
+            return prop.GetCustomAttribute<DetailAttribute>();
         }
 
         /// <summary>

@@ -23,8 +23,7 @@ namespace DRADANOR.LibDomain.Attributes
 
         public static FileNameAttribute GetFileAttr(this System.Type type)
         {
-            var attr = type.GetCustomAttribute<FileNameAttribute>();
-            return attr;
+            return type.GetCustomAttribute<FileNameAttribute>();
         }
 
         /// <summary>

@@ -16,8 +16,7 @@ namespace DRADANOR.LibDomain.Attributes
     {
         public static HashSaveAttribute GetHashAttr(this System.Type type)
         {
-            var attr = type.GetCustomAttribute<HashSaveAttribute>();
-            return attr;
+            return type.GetCustomAttribute<HashSaveAttribute>();
         }
 
         /// <summary>

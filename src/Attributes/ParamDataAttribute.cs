@@ -65,27 +65,23 @@ namespace DRADANOR.LibDomain.Attributes
         /// </summary>
         public static string GetOption(this ParamDataAttribute paramData)
         {
-            var result = paramData.Type.IsOption() ? paramData.Value : null;
-            return result;
+            return paramData.Type.IsOption() ? paramData.Value : null;
         }
 
 
         public static string GetCombine(this ParamDataAttribute paramData)
         {
-            var result = paramData.Type.IsCombine() ? paramData.Value : null;
-            return result;
+            return paramData.Type.IsCombine() ? paramData.Value : null;
         }
 
         public static string GetCompose(this ParamDataAttribute paramData)
         {
-            var result = paramData.Type.IsCompose() ? paramData.Value : null;
-            return result;
+            return paramData.Type.IsCompose() ? paramData.Value : null;
         }
 
         public static string GetParam(this ParamDataAttribute paramData)
         {
-            var result = paramData.Type.IsParam() ? paramData.Value : null;
-            return result;
+            return paramData.Type.IsParam() ? paramData.Value : null;
         }
 
         /// <summary>
@@ -93,10 +89,9 @@ namespace DRADANOR.LibDomain.Attributes
         /// </summary>
         public static int[] GetRange(this ParamDataAttribute paramData)
         {
-            var result = paramData.Type.IsRange()
+            return paramData.Type.IsRange()
                 ? paramData.Value.GetPartes("-").ConvertToArrayInt()
                 : null;
-            return result;
         }
 
         /// <summary>
@@ -105,8 +100,7 @@ namespace DRADANOR.LibDomain.Attributes
         public static ParamDataAttribute GetParamData<TEnum>(this TEnum type)
             where TEnum : struct, System.Enum
         {
-            var attr = type.GetAttributeEnum<ParamDataAttribute>();
-            return attr;
+            return type.GetAttributeEnum<ParamDataAttribute>();
         }
     }
 }

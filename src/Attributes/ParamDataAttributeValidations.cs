@@ -87,15 +87,13 @@ namespace DRADANOR.LibDomain.Attributes
             var valueEnd = valueRange.GetItem(1);
 
             var valueInt = value.ToInt();
-            var valueOk = valueInt >= valueStart & valueInt <= valueEnd;
-            return valueOk;
+            return valueInt >= valueStart & valueInt <= valueEnd;
         }
 
         private static bool ValidateCompose(this ParamDataAttribute attr, string value)
         {
             // Only checks that both braces appear somewhere, not their order or content.
-            var valueOk = value.Contains("{") & value.Contains("}");
-            return valueOk;
+            return value.Contains("{") & value.Contains("}");
         }
     }
 }

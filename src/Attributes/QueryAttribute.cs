@@ -21,14 +21,12 @@ namespace DRADANOR.LibDomain.Attributes
 
         public static QueryAttribute GetQueryAttr(this System.Type type)
         {
-            var attr = type.GetCustomAttribute<QueryAttribute>();
-            return attr;
+            return type.GetCustomAttribute<QueryAttribute>();
         }
 
         public static QueryAttribute GetQueryAttr(this object obj)
         {
-            var attr = GetQueryAttr(obj.GetType());
-            return attr;
+            return GetQueryAttr(obj.GetType());
         }
 
         /// <summary>
@@ -43,8 +41,7 @@ namespace DRADANOR.LibDomain.Attributes
 
         public static string GetQueryName(this object obj)
         {
-            var queryName = GetQueryName(obj.GetType());
-            return queryName;
+            return GetQueryName(obj.GetType());
         }
 
     }

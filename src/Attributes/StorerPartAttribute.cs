@@ -14,8 +14,7 @@ namespace DRADANOR.LibDomain.Attributes
     {
         public static StorerPartAttribute GetStorerPartAttr(this PropertyInfo prop)
         {
-            var attr = prop.GetCustomAttribute<StorerPartAttribute>();
-            return attr;
+            return prop.GetCustomAttribute<StorerPartAttribute>();
         }
 
         /// <summary>
@@ -23,16 +22,14 @@ namespace DRADANOR.LibDomain.Attributes
         /// </summary>
         public static PropertyInfo[] GetPropsStorerPart(this System.Type type)
         {
-            var all = type.GetProperties()
+            return type.GetProperties()
                 .Where(x => x.GetStorerPartAttr() != null)
                 .ToArray();
-            return all;
         }
 
         public static PropertyInfo[] GetPropsStorerPart(this object obj)
         {
-            var all = obj.GetType().GetPropsStorerPart();
-            return all;
+            return obj.GetType().GetPropsStorerPart();
         }
     }
 }

@@ -22,14 +22,12 @@ namespace DRADANOR.LibDomain.Attributes
 
         public static TableNameAttribute GetTableAttr(this System.Type type)
         {
-            var attr = type.GetCustomAttribute<TableNameAttribute>();
-            return attr;
+            return type.GetCustomAttribute<TableNameAttribute>();
         }
 
         public static TableNameAttribute GetTableAttr(this object obj)
         {
-            var attr = GetTableAttr(obj.GetType());
-            return attr;
+            return GetTableAttr(obj.GetType());
         }
 
         /// <summary>
@@ -44,8 +42,7 @@ namespace DRADANOR.LibDomain.Attributes
 
         public static string GetTableName(this object obj)
         {
-            var tableName = GetTableName(obj.GetType());
-            return tableName;
+            return GetTableName(obj.GetType());
         }
 
     }

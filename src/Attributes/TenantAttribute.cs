@@ -27,8 +27,7 @@ namespace DRADANOR.LibDomain.Attributes
 
         public static TenantAttribute GetTenantAttr(this object obj)
         {
-            var tenantAttr = GetTenantAttr(obj.GetType());
-            return tenantAttr;
+            return GetTenantAttr(obj.GetType());
         }
     }
 }

@@ -51,14 +51,12 @@ public class AbstractApiConsumer : BaseApiConsumer
     {
         // The token store gets a delegate for the auth value, so GetAuth runs only when the store
         // calls it.
-        var result = ConsumerToken.GetToken(site, () => GetAuth(site)!, authType);
-        return result;
+        return ConsumerToken.GetToken(site, () => GetAuth(site)!, authType);
     }
 
     protected virtual string GetAuthClient(string site, AuthType authType)
     {
-        var result = GetToken(site, authType)!;
-        return result;
+        return GetToken(site, authType)!;
     }
 
     protected virtual void SetAuthClient(HttpClient client, AuthType authType)

@@ -36,9 +36,7 @@ namespace DRADANOR.LibDomain.Consumers
 			Func<TResult> func = consType.IsXml() ? () => responseStr.GetObjectFromXml<TResult>()
 												  : () => responseStr.GetObjectFromJson<TResult>(convertJson, ajustJson);
 
-			var retobj = func.Invoke();
-
-			return retobj;
+			return func.Invoke();
 		}
 	}
 }

@@ -25,9 +25,7 @@ namespace DRADANOR.LibDomain.Consumers
 			// Lazy query; the sends start when Task.WhenAll enumerates it.
 			var tasks = commands.Select(command => mediator.SendResp(command));
 
-			var results = await Task.WhenAll(tasks);
-
-			return results;
+			return await Task.WhenAll(tasks);
 		}
 
 		private static async Task<ConsumerBatchModel<TResponse>> SendResp<TResponse>(this IMediator mediator, TResponse command)
@@ -35,14 +33,12 @@ namespace DRADANOR.LibDomain.Consumers
 		{
 			var response = await mediator.Send(command);
 
-			var result = new ConsumerBatchModel<TResponse>()
+			return new ConsumerBatchModel<TResponse>()
 			{
 				Command = command,
 
 				Response = response
 			};
-
-			return result;
 		}
 	}
 }

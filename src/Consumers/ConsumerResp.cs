@@ -27,7 +27,7 @@ namespace DRADANOR.LibDomain.Consumers
 
 		public static ConsumerResp New(HttpStatusCode statusCode = default, string responseText = null, string responseDetail = null, object responseObj = null, string method = null, string requestUri = null, string content = null, string environ = null)
 		{
-			var ret = new ConsumerResp()
+			return new ConsumerResp()
 			{
 				StatusCode = statusCode,
 
@@ -45,8 +45,6 @@ namespace DRADANOR.LibDomain.Consumers
 
 				Environ = environ
 			};
-
-			return ret;
 		}
 
 		public override string ToString()
@@ -79,7 +77,7 @@ namespace DRADANOR.LibDomain.Consumers
 		/// </summary>
 		public static ConsumerResp<TResult> NewItem(HttpStatusCode statusCode = default, string responseText = null, string responseDetail = null, object responseObj = null)
 		{
-			var ret = new ConsumerResp<TResult>
+			return new ConsumerResp<TResult>
 			{
 				StatusCode = statusCode,
 
@@ -89,8 +87,6 @@ namespace DRADANOR.LibDomain.Consumers
 
 				ResponseObj = responseObj,
 			};
-
-			return ret;
 		}
 	}
 }

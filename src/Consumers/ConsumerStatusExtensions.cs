@@ -7,8 +7,7 @@ namespace DRADANOR.LibDomain.Consumers
     {
         public static bool IsContinue(this HttpStatusCode statusCode)
         {
-            var flag = statusCode.In(HttpStatusCode.Continue);
-            return flag;
+            return statusCode.In(HttpStatusCode.Continue);
         }
 
         /// <summary>
@@ -16,44 +15,37 @@ namespace DRADANOR.LibDomain.Consumers
         /// </summary>
         public static bool IsExecute(this HttpStatusCode statusCode)
         {
-            var flag = statusCode.In(HttpStatusCode.OK, HttpStatusCode.Created, HttpStatusCode.Accepted, HttpStatusCode.NoContent);
-            return flag;
+            return statusCode.In(HttpStatusCode.OK, HttpStatusCode.Created, HttpStatusCode.Accepted, HttpStatusCode.NoContent);
         }
 
         public static bool IsNotFound(this HttpStatusCode statusCode)
         {
-            var flag = statusCode.In(HttpStatusCode.NotFound);
-            return flag;
+            return statusCode.In(HttpStatusCode.NotFound);
         }
 
         public static bool IsConflit(this HttpStatusCode statusCode)
         {
-            var flag = statusCode.In(HttpStatusCode.Conflict); // 409
-            return flag;
+            return statusCode.In(HttpStatusCode.Conflict); // 409
         }
 
         public static bool IsInternalServerError(this HttpStatusCode statusCode)
         {
-            var flag = statusCode.In(HttpStatusCode.InternalServerError);// 500
-            return flag;
+            return statusCode.In(HttpStatusCode.InternalServerError);// 500
         }
 
         public static bool IsBadGateway(this HttpStatusCode statusCode)
         {
-            var flag = statusCode.In(HttpStatusCode.BadGateway); // 502
-            return flag;
+            return statusCode.In(HttpStatusCode.BadGateway); // 502
         }
 
         public static bool IsServiceUnavailable(this HttpStatusCode statusCode)
         {
-            var flag = statusCode.In(HttpStatusCode.ServiceUnavailable); // 503
-            return flag;
+            return statusCode.In(HttpStatusCode.ServiceUnavailable); // 503
         }
 
         public static bool IsTooManyRequests(this HttpStatusCode statusCode)
         {
-            var flag = statusCode.In(HttpStatusCode.TooManyRequests); //429
-            return flag;
+            return statusCode.In(HttpStatusCode.TooManyRequests); //429
         }
 
         /// <summary>
@@ -61,10 +53,9 @@ namespace DRADANOR.LibDomain.Consumers
         /// </summary>
         public static ConsumerStatus GetStatus(this HttpStatusCode statusCode)
         {
-            var status = statusCode.IsExecute() ? ConsumerStatus.Exec :
+            return statusCode.IsExecute() ? ConsumerStatus.Exec :
                 statusCode.IsNotFound() ? ConsumerStatus.Find :
                 ConsumerStatus.Fail;
-            return status;
         }
     }
 }

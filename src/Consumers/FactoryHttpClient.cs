@@ -51,8 +51,7 @@ namespace DRADANOR.LibDomain.Consumers
                 site ??= "http://...";
                 // The lock covers GetOrAdd because the plain Dictionary is not safe for concurrent
                 // writes.
-                var client = _clients.GetOrAdd(site, factory);
-                return client;
+                return _clients.GetOrAdd(site, factory);
             }
         }
     }

@@ -78,13 +78,11 @@ namespace DRADANOR.LibDomain.Consumers
             }
 
             // Case-insensitive names let data and errors map whatever casing the server uses.
-            var result = JsonSerializer.Deserialize<GraphQLResponse<T>>(responseContent, new JsonSerializerOptions
+            return JsonSerializer.Deserialize<GraphQLResponse<T>>(responseContent, new JsonSerializerOptions
             {
                 PropertyNamingPolicy = JsonNamingPolicy.CamelCase,
                 PropertyNameCaseInsensitive = true
             });
-
-            return result;
         }
     }
 

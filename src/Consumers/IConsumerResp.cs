@@ -62,15 +62,13 @@ namespace DRADANOR.LibDomain.Consumers
         public static HttpStatusCode GetStatusCode(this string resultText)
         {
             var valueStr = resultText?.Contains(_sepa) == true ? resultText.Split(_sepa)[0] : null;
-            var value = valueStr.ToValueType<HttpStatusCode>();
-            return value;
+            return valueStr.ToValueType<HttpStatusCode>();
         }
 
         public static string GetResponseText(this string resultText)
         {
             // Only the part after the first separator is kept; text without one is returned whole.
-            var value = resultText?.Contains(_sepa) == true ? resultText.Split(_sepa)[1] : resultText;
-            return value;
+            return resultText?.Contains(_sepa) == true ? resultText.Split(_sepa)[1] : resultText;
         }
 
         public static string GetMessage(this IConsumerResp resp) => $"StatusCode {resp.StatusCode}" + $" / ResponseDetail {resp.ResponseDetail}" + $" / ResponseText {resp.ResponseText}";

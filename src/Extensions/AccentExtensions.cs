@@ -32,8 +32,7 @@ namespace DRADANOR.LibDomain.Extensions
 		/// <param name="text">string a ser avaliada</param>
 		public static string RemoveAccentsLwr(this string text)
 		{
-            var result = text.RemoveAccents().ToLower();
-            return result;
+            return text.RemoveAccents().ToLower();
 		}
 	}
 }

@@ -12,8 +12,7 @@ namespace DRADANOR.LibDomain.Extensions
 		{
 			// Keeps only digits: "01310-100" gives "01310100". A null input gives an empty string,
 			// not null.
-			var resultado = string.Join("", cep?. Where(x=>char.IsDigit(x)).Select(c=>c) ?? "");
-			return resultado;
+			return string.Join("", cep?. Where(x=>char.IsDigit(x)).Select(c=>c) ?? "");
 		}
 
 		/// <summary>
@@ -23,8 +22,7 @@ namespace DRADANOR.LibDomain.Extensions
 		/// <returns></returns>
 		public static string AjustEnder(this string ender)
 		{
-			var resultado = ender?.RemoveAccents()?.RemoveSymbol()?.ToUpper();
-			return resultado;
+			return ender?.RemoveAccents()?.RemoveSymbol()?.ToUpper();
 		}
 
 		/// <summary>
@@ -34,8 +32,7 @@ namespace DRADANOR.LibDomain.Extensions
 		/// <returns></returns>
 		public static string AjustStateUrl(this string ender)
 		{
-			var resultado = ender?.RemoveAccents()?.ToUpper().Trim();
-			return resultado;
+			return ender?.RemoveAccents()?.ToUpper().Trim();
 		}
 
 		/// <summary>
@@ -45,8 +42,7 @@ namespace DRADANOR.LibDomain.Extensions
 		/// <returns></returns>
 		public static string AjustLocalUrl(this string ender)
 		{
-			var resultado = ender?.RemoveAccents()?.ToUpper().Trim();
-			return resultado;
+			return ender?.RemoveAccents()?.ToUpper().Trim();
 		}
 		/// <summary>
 		/// Ajusta Endereco para somente numeros, e letras....
@@ -56,8 +52,7 @@ namespace DRADANOR.LibDomain.Extensions
 		public static string AjustEnderUrl(this string ender)
 		{
 			// Spaces become "+" for use in URL queries; other characters are not escaped.
-			var resultado = ender?.RemoveAccents()?.ToUpper().Trim().Replace(" ","+");
-			return resultado;
+			return ender?.RemoveAccents()?.ToUpper().Trim().Replace(" ","+");
 		}
 	}
 }

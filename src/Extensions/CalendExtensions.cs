@@ -27,13 +27,12 @@ namespace DRADANOR.LibDomain.Extensions
     {
         public static CalendTime GetCalendTime(this DateTime date, bool isMinute = false)
         {
-            var result = new CalendTime
+            return new CalendTime
             {
                 Date = date.Date,
                 Hour = date.Hour,
                 Minute = date.GetCalendMinute(isMinute),
             };
-            return result;
         }
         
         public static bool IsEquals(this CalendTime actual, CalendTime comp)
@@ -43,8 +42,7 @@ namespace DRADANOR.LibDomain.Extensions
 
         public static string GetTime(this CalendTime actual)
         {
-            var result = actual.Hour.ToString("D2") + ":" + actual.Minute.ToString("D2");
-            return result;
+            return actual.Hour.ToString("D2") + ":" + actual.Minute.ToString("D2");
         }
     }
     
@@ -57,9 +55,7 @@ namespace DRADANOR.LibDomain.Extensions
         {
             var dateNow = DateTime.Now;
             var dateZoneUtc = DateTime.Now.ToUniversalTime();
-            var result = dateNow - dateZoneUtc;
-
-            return result;
+            return dateNow - dateZoneUtc;
         }
 
         public static DateTime AddDiffZone(this DateTime dateTime)

@@ -40,15 +40,13 @@ namespace DRADANOR.LibDomain.Extensions
             var usedPhy = totalPhy - totalMem;
             var percPhy = Math.Round(usedPhy / totalPhy * 100, 0);
 
-            var result = ComputerModel.New(hostName, ipServer, percPhy, percProc);
-            return result;
+            return ComputerModel.New(hostName, ipServer, percPhy, percProc);
         }
 
         private static string GetHostName()
         {
             var commands = GetCommandList("computersystem", "name");
-            var result = commands?.FirstOrDefault();
-            return result;
+            return commands?.FirstOrDefault();
         }
 
         private static string GetIpServer()

@@ -30,8 +30,7 @@ namespace DRADANOR.LibDomain.Extensions
             var json = File.Exists(fileName) ? File.ReadAllText(fileName) : null;
             var config = json?.GetObjectFromJson<List<ConfigDataModel>>();
 
-            var result = config?.ToArray() ?? new ConfigDataModel[] { new ConfigDataModel { Code = "agnon01" } };
-            return result;
+            return config?.ToArray() ?? new ConfigDataModel[] { new ConfigDataModel { Code = "agnon01" } };
         }
 
         /// <summary>
@@ -40,11 +39,9 @@ namespace DRADANOR.LibDomain.Extensions
         public static string GetUri(string code)
         {
             var item = Values.FirstOrDefault(x => x.Code.Equals(code));
-            var result = item != null
+            return item != null
                 ? item.Host + item.Args
                 : null;
-
-            return result;
         }
     }
 }

@@ -31,8 +31,7 @@ namespace DRADANOR.LibDomain.Extensions
                         .SetBasePath(AppDomain.CurrentDomain.BaseDirectory)
                         .AddJsonFile(name, true, false);
             
-            var config = builder.Build();
-            return config;
+            return builder.Build();
         }
 
         /// <summary>
@@ -41,14 +40,12 @@ namespace DRADANOR.LibDomain.Extensions
         /// </summary>
         public static IConfiguration GetConfigBuild(this string name)
         {
-            var config = _configs.GetOrAdd(name, () => GetConfigBuildDict(name));
-            return config;
+            return _configs.GetOrAdd(name, () => GetConfigBuildDict(name));
         }
 
         public static ConfigFileAttribute GetConfigAttr(this Type type)
         {
-            var attr = type.GetCustomAttribute<ConfigFileAttribute>();
-            return attr;
+            return type.GetCustomAttribute<ConfigFileAttribute>();
         }
 
         /// <summary>
@@ -56,8 +53,7 @@ namespace DRADANOR.LibDomain.Extensions
         /// </summary>
         public static string GetConfigPrefix(this Type type)
         {
-            var result = type.GetConfigAttr()?.Prefix ?? type.Name;
-            return result;
+            return type.GetConfigAttr()?.Prefix ?? type.Name;
         }
 
         /// <summary>

@@ -19,25 +19,21 @@ namespace DRADANOR.LibDomain.Extensions
         /// </summary>
         public static ConfigPathAttribute GetConfigPath<TEnum>(this TEnum type) where TEnum : struct
         {
-            var result = type.GetAttributeEnum<ConfigPathAttribute>();
-            return result;
+            return type.GetAttributeEnum<ConfigPathAttribute>();
         }
 
         public static string[] GetConfigValues<TEnum>(this TEnum type) where TEnum : struct
         {
-            var result = type.GetConfigPath()?.Values;
-            return result;
+            return type.GetConfigPath()?.Values;
         }
         public static string[] GetConfigFiles<TEnum>(this TEnum type) where TEnum : struct
         {
-            var result = type.GetConfigValues()?.GetFiles();
-            return result;
+            return type.GetConfigValues()?.GetFiles();
         }
 
         public static string[] GetConfigNames<TEnum>(this TEnum type) where TEnum : struct
         {
-            var result = type.GetConfigValues()?.GetNames();
-            return result;
+            return type.GetConfigValues()?.GetNames();
         }
     }
 }

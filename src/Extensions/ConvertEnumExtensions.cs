@@ -14,8 +14,7 @@ namespace DRADANOR.LibDomain.Extensions
 		public static TConv[] ConvertToArray<TItem, TConv>(this IEnumerable<TItem> list, Func<TItem, TConv> funcConv)
 		{
 			// A null list returns null rather than an empty array.
-			var result = list?.Select(item => funcConv(item)).ToArray();
-			return result;
+			return list?.Select(item => funcConv(item)).ToArray();
 		}
 
 		/// <summary>
@@ -36,8 +35,7 @@ namespace DRADANOR.LibDomain.Extensions
 		public static List<TConv> ConvertToList<TItem, TConv>(this IEnumerable<TItem> list, Func<TItem, TConv> funcConv)
 		{
 			// A null list returns null rather than an empty list.
-			var result = list?.Select(item => funcConv(item)).ToList();
-			return result;
+			return list?.Select(item => funcConv(item)).ToList();
 		}
 
 		/// <summary>

@@ -301,9 +301,7 @@ namespace DRADANOR.LibDomain.Extensions
             var lines = fileNameFull.LoadFileLines();
 
             // Items convertidos
-            var items = lines?.GetObjectFromCsv<TItem>();
-
-            return items;
+            return lines?.GetObjectFromCsv<TItem>();
         }
     }
 }

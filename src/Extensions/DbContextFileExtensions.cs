@@ -15,12 +15,10 @@ namespace DRADANOR.LibDomain.Extensions
             var environCode = EnvironCodeExtensions.GetEnvironCode(tenantType);
             if (environCode.NotEmpty())
             {
-                var path = Path.Combine(environCode, fileName);
-                return path;
+                return Path.Combine(environCode, fileName);
             }
 
-            var result = Path.Combine(tenantType.GetXmlEnum(), fileName);
-            return result;
+            return Path.Combine(tenantType.GetXmlEnum(), fileName);
         }
     }
 }

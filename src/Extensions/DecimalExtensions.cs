@@ -42,16 +42,14 @@ namespace DRADANOR.LibDomain.Extensions
 		public static double ADD(this double value, double addition)
 		{
 			decimal temp = (decimal)value + (decimal)addition;
-			var result = (double)temp;
-			return result;
+			return (double)temp;
 		}
 		public static double ADD(this double value, double? addition)
 			=> value.ADD(addition.GetValueOrDefault());
 		public static double SUB(this double value, double subst)
 		{
 			decimal temp = (decimal)value - (decimal)subst;
-			var result = (double)temp;
-			return result;
+			return (double)temp;
 		}
 		public static double SUB(this double value, double? subst)
 			=> value.SUB(subst.GetValueOrDefault());
@@ -66,8 +64,7 @@ namespace DRADANOR.LibDomain.Extensions
 			decimal temp = 0;
 			temp = (decimal)value;
 			temp = Math.Abs(temp);
-			var result = (double)temp;
-			return result;
+			return (double)temp;
 		}
 
 		/// <summary>
@@ -81,8 +78,7 @@ namespace DRADANOR.LibDomain.Extensions
 			decimal temp = 0;
 			temp = (decimal)value;
 			temp = Math.Abs(temp);
-			var result = (int)temp;
-			return result;
+			return (int)temp;
 		}
 
 		/// <summary>
@@ -95,8 +91,7 @@ namespace DRADANOR.LibDomain.Extensions
 			decimal temp = 0;
 			temp = (decimal)value;
 			temp = Math.Round(temp, digits);
-			var result = (double)temp;
-			return result;
+			return (double)temp;
 		}
 
 		/// <summary>

@@ -10,11 +10,10 @@ namespace DRADANOR.LibDomain.Extensions
     {
       // Null input stays null; the literal backslash-t pair, underscores and commas are stripped
       // before the domain repair.
-      var emailAjusted = email?.Replace("\\t", "")
+      return email?.Replace("\\t", "")
         .Replace("_", "")
         .Replace(",", "")
         .AjustEmailAll();
-      return emailAjusted;
     }
     public static string GetFirstEmail(this string email)
     {

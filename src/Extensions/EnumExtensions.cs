@@ -13,8 +13,7 @@ namespace DRADANOR.LibDomain.Extensions
     {
         public static T[] GetValues<T>() where T : struct
         {
-            var result = Enum.GetValues(typeof(T)).Cast<T>().ToArray();
-            return result;
+            return Enum.GetValues(typeof(T)).Cast<T>().ToArray();
         }
 
         /// <summary>
@@ -24,8 +23,7 @@ namespace DRADANOR.LibDomain.Extensions
         public static TAttr GetAttributeEnum<TAttr>(this object enumValue) where TAttr : Attribute
         {
             var field = enumValue?.GetType().GetField(enumValue.ToString());
-            var attr = field?.GetCustomAttribute<TAttr>();
-            return attr;
+            return field?.GetCustomAttribute<TAttr>();
         }
 
         /// <summary>
@@ -33,8 +31,7 @@ namespace DRADANOR.LibDomain.Extensions
         /// </summary>
         public static string GetXmlEnum<TEnum>(this TEnum value, string def = null) where TEnum : struct
         {
-            var result = value.GetAttributeEnum<XmlEnumAttribute>()?.Name ?? def ?? value.ToString();
-            return result;
+            return value.GetAttributeEnum<XmlEnumAttribute>()?.Name ?? def ?? value.ToString();
         }
 
         /// <summary>
@@ -42,8 +39,7 @@ namespace DRADANOR.LibDomain.Extensions
         /// </summary>
         public static string GetDescription<T>(this T value)
         {
-            var result = value.GetAttributeEnum<DescriptionAttribute>()?.Description;
-            return result;
+            return value.GetAttributeEnum<DescriptionAttribute>()?.Description;
         }
 
         /// <summary>
@@ -51,8 +47,7 @@ namespace DRADANOR.LibDomain.Extensions
         /// </summary>
         public static string GetDescriptionEnum(this Enum value)
         {
-            var result = value.GetDescription() ?? value.ToString();
-            return result;
+            return value.GetDescription() ?? value.ToString();
         }
 
         /// <summary>
@@ -60,8 +55,7 @@ namespace DRADANOR.LibDomain.Extensions
         /// </summary>
         public static object GetDefaultValue<T>(this T value)
         {
-            var result = value.GetAttributeEnum<DefaultValueAttribute>()?.Value;
-            return result;
+            return value.GetAttributeEnum<DefaultValueAttribute>()?.Value;
         }
     }
 }

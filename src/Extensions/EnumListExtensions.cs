@@ -42,8 +42,7 @@ namespace DRADANOR.LibDomain.Extensions
         /// </summary>
         public static T[] AddItem<T>(this T[] list, params T[] items)
         {
-            var result = (list ?? Array.Empty<T>()).Concat(items ?? Array.Empty<T>()).ToArray();
-            return result;
+            return (list ?? Array.Empty<T>()).Concat(items ?? Array.Empty<T>()).ToArray();
         }
 
         public static bool IsEmpty<T>(this T[] values) =>

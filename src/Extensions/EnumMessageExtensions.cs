@@ -19,8 +19,7 @@ namespace DRADANOR.LibDomain.Extensions
 			if (msgEnum.IsEmpty()) msgEnum = type.GetDescription<TEnum>();
 			// Formatting runs only when arguments are given, so a template with "{0}" is returned
 			// as is when there are none.
-			var msg = values != null && values.Any() ? string.Format(msgEnum, values) : msgEnum;
-			return msg;
+			return values != null && values.Any() ? string.Format(msgEnum, values) : msgEnum;
 		}
 	}
 }

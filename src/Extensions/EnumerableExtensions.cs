@@ -52,8 +52,7 @@ namespace DRADANOR.LibDomain.Extensions
         {
             // Enumerates twice. When the value is a duplicate, only its first index is compared,
             // so a repeated last item is not reported as last.
-            var result = obj.IndexOf(value, comparer) == obj.Count() - 1;
-            return result;
+            return obj.IndexOf(value, comparer) == obj.Count() - 1;
         }
 
         /// <summary>
@@ -75,8 +74,7 @@ namespace DRADANOR.LibDomain.Extensions
 
         public static TItem GetFirst<TItem>(this IEnumerable<TItem> list) where TItem : class
         {
-            var result = list?.FirstOrDefault();
-            return result;
+            return list?.FirstOrDefault();
         }
     }
 }

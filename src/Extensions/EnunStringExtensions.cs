@@ -15,8 +15,7 @@ namespace DRADANOR.LibDomain.Extensions
         public static bool GetFirstAll(this IEnumerable<string> list)
         {
             // True only when the first element equals "*" exactly.
-            var result = "*".Equals(list.GetFirst());
-            return result;
+            return "*".Equals(list.GetFirst());
         }
 
         /// <summary>

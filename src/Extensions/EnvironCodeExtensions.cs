@@ -14,17 +14,13 @@ namespace DRADANOR.LibDomain.Extensions
         public static string GetEnvironCode(TenantType tenantType = TenantType.Data)
         {
             IConfiguration config = DRADANOR.LibDomain.Types.ConfigFile.AppSett.GetXmlEnum().GetConfigBuild();
-            var result = config[$"environType:{tenantType}"];
-
-            return result;
+            return config[$"environType:{tenantType}"];
         }
 
         public static string GetEnvironPath(this string fileName)
         {
             var envir = GetEnvironCode();
-            var result = Path.Combine(envir, fileName);
-
-            return result;
+            return Path.Combine(envir, fileName);
         }
     }
 }

@@ -59,8 +59,7 @@ namespace DRADANOR.LibDomain.Extensions
         {
             if (encodingPar == null) encodingPar = Encoding.GetEncoding("ISO-8859-1");
 
-            var content = File.ReadAllText(file, encodingPar);
-            return content;
+            return File.ReadAllText(file, encodingPar);
         }
 
         public static void SaveFile(this string fileName, string content)

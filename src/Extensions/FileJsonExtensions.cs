@@ -8,21 +8,18 @@ namespace DRADANOR.LibDomain.Extensions
     {
         public static string GetFilePath(this string fileName)
         {
-            var result = PathUtil.GetPath(null, "Configs", fileName);
-            return result;
+            return PathUtil.GetPath(null, "Configs", fileName);
         }
 
         public static string GetFileJson(this string fileName)
         {
-            var result = (fileName + ".json").GetFilePath();
-            return result;
+            return (fileName + ".json").GetFilePath();
         }
 
         public static List<TEntity> LoadFileJson<TEntity>(this object _, string fileName)
         {
             var objLoaded = fileName.GetFileJson().LoadFile();
-            var result = objLoaded.GetObjectFromJson<List<TEntity>>();
-            return result;
+            return objLoaded.GetObjectFromJson<List<TEntity>>();
         }
 
         /// <summary>
@@ -37,14 +34,12 @@ namespace DRADANOR.LibDomain.Extensions
 
         public static string GetFileHash(this string fileName)
         {
-            var result = (fileName + ".hash").GetFilePath();
-            return result;
+            return (fileName + ".hash").GetFilePath();
         }
 
         public static string LoadFileHash<TEntity>(this object _, string fileName)
         {
-            var objLoaded = fileName.GetFileHash().LoadFile();
-            return objLoaded;
+            return fileName.GetFileHash().LoadFile();
         }
 
         public static void SaveFileHash(this object content, string fileName, ref string hash)

@@ -22,9 +22,7 @@ namespace DRADANOR.LibDomain.Extensions
             }
 
             var dateHour = DateTime.UtcNow.ToString("yyyyMMdd_HHmmss");
-            var result = Path.Combine(filePath, fileName + "." + dateHour + extension);
-            
-            return result;
+            return Path.Combine(filePath, fileName + "." + dateHour + extension);
         }
     }
 }

@@ -18,8 +18,7 @@ namespace DRADANOR.LibDomain.Extensions
         public static int GetInt<T>(this T value) where T : struct
         {
             // Unboxing to int works only for enums backed by int; long or byte enums throw.
-            var result = (int)(ValueType)value;
-            return result;
+            return (int)(ValueType)value;
         }
         /// <summary>
         /// Obtem o enumerado/flags referente ao inteiro...
@@ -68,8 +67,7 @@ namespace DRADANOR.LibDomain.Extensions
         public static T AddOrRem<T>(this T value, T flag, bool insert = true) where T : struct
         {
             var newValue = insert ? GetInt(value) | GetInt(flag) : GetInt(value) & ~GetInt(flag);
-            var result = GetEnum<T>(newValue);
-            return result;
+            return GetEnum<T>(newValue);
         }
         /// <summary>
         /// Adiciona um item [flag] no contexto de flags

@@ -13,8 +13,7 @@ namespace DRADANOR.LibDomain.Extensions
 		{
 			// A new random GUID on every call; the object argument is not used. Format "N" gives
 			// 32 hex digits.
-			var result = Guid.NewGuid().ToString().Replace("-","");
-			return result;
+			return Guid.NewGuid().ToString().Replace("-","");
 		}
 	}
 }

@@ -23,8 +23,7 @@ namespace DRADANOR.LibDomain.Extensions
 
         public static string GetValidStr(this IEntityValid entity)
         {
-            var guidValue = entity.GetValuePropStr<IEntityIdAttribute>();
-            return guidValue;
+            return entity.GetValuePropStr<IEntityIdAttribute>();
         }
     }
 }

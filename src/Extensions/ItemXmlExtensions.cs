@@ -20,8 +20,7 @@ namespace DRADANOR.LibDomain.Extensions
             // duplicates.
             if (rem) xml = DelItemXml(xml, cod);
             var str = $"<{cod}>{val}</{cod}>";
-            var ret = xml + str;
-            return ret;
+            return xml + str;
         }
 
         /// <summary>

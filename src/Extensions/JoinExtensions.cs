@@ -11,8 +11,7 @@ namespace DRADANOR.LibDomain.Extensions
             var listadd = list?.Where(x => !string.IsNullOrWhiteSpace(x));
             // Blank items are skipped; null is returned when nothing is left, never an empty
             // string.
-            var strRet = listadd != null && listadd.Any() ? string.Join(sepa, listadd) : null;
-            return strRet;
+            return listadd != null && listadd.Any() ? string.Join(sepa, listadd) : null;
         }
     }
 }

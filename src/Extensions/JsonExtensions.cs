@@ -15,8 +15,7 @@ namespace DRADANOR.LibDomain.Extensions
                 };
             }
 
-            var json = System.Text.Json.JsonSerializer.Serialize(obj, options);
-            return json;
+            return System.Text.Json.JsonSerializer.Serialize(obj, options);
         }
 
         public static object GetObjectFromJson(this string json, Type returnType, bool convertJson = false, bool ajustJson = false)
@@ -59,14 +58,12 @@ namespace DRADANOR.LibDomain.Extensions
 
         public static object GetObjectFromJsonConvert(this string json, Type returnType)
         {
-            var obj = GetObjectFromJson(json, returnType, true, false);
-            return obj;
+            return GetObjectFromJson(json, returnType, true, false);
         }
 
         public static object GetObjectFromJsonAjust(this string json, Type returnType)
         {
-            var obj = GetObjectFromJson(json, returnType, false, true);
-            return obj;
+            return GetObjectFromJson(json, returnType, false, true);
         }
 
         public static TObject GetObjectFromJson<TObject>(this string json, bool convertJson = false, bool ajustJson = false)

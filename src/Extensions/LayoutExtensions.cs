@@ -18,8 +18,7 @@ namespace DRADANOR.LibDomain.Extensions
         {
             // ".html" is always appended, so name must be given without an extension.
             string path = Path.Combine(_folder, name + ".html");
-            var layout = path.LoadFile();
-            return layout;
+            return path.LoadFile();
         }
     }
 }

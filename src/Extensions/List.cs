@@ -13,8 +13,7 @@ namespace DRADANOR.LibDomain.Extensions
         public static bool IsTypeList(this Type type)
         {
             // Matches any generic type whose name is List`1, whatever its namespace.
-            var result = type.Name.StartsWith("List`1");
-            return result;
+            return type.Name.StartsWith("List`1");
         }
 
         /// <summary>
@@ -24,8 +23,7 @@ namespace DRADANOR.LibDomain.Extensions
         /// <returns></returns>
         public static IList GetList(this object obj)
         {
-            var result = ( obj as IList);
-            return result;
+            return ( obj as IList);
         }
 
         /// <summary>
@@ -90,8 +88,7 @@ namespace DRADANOR.LibDomain.Extensions
                 var val = convert(item);
                 result.Add(val);
             }
-            var retorno = result.ToArray();
-            return retorno;
+            return result.ToArray();
         }
     }
 }

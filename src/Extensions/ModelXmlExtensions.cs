@@ -13,30 +13,26 @@ namespace DRADANOR.LibDomain.Extensions
         public static string GetXmlRoot(this object obj)
         {
             var typ = GetXmlType(obj);
-            var root = typ.GetCustomAttribute<XmlRootAttribute>()?.ElementName;
-            return root;
+            return typ.GetCustomAttribute<XmlRootAttribute>()?.ElementName;
         }
 
         public static Type GetXmlType(this object obj)
         {
             // For a list the element type of an array or the first generic argument is used, so
             // a non-generic IList such as an ArrayList makes First throw.
-            var type = obj is System.Collections.IList list
+            return obj is System.Collections.IList list
                 ? list.GetType().GetElementType() ?? list.GetType().GetGenericArguments().First()
                 : obj.GetType();
-            return type;
         }
 
         public static string GetXmlElement(this System.Reflection.PropertyInfo prop)
         {
-            var atr = prop.GetCustomAttribute<XmlElementAttribute>()?.ElementName;
-            return atr;
+            return prop.GetCustomAttribute<XmlElementAttribute>()?.ElementName;
         }
 
         public static string GetXmlAttribute(this System.Reflection.PropertyInfo prop)
         {
-            var atr = prop.GetCustomAttribute<XmlAttributeAttribute>()?.AttributeName;
-            return atr;
+            return prop.GetCustomAttribute<XmlAttributeAttribute>()?.AttributeName;
         }
 
         /// <summary>

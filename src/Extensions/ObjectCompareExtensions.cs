@@ -115,8 +115,7 @@ namespace DRADANOR.LibDomain.Extensions
                 Old = strOldAux,
                 New = strNovAux,
             };
-            var ret = new[] { reg };
-            return ret;
+            return new[] { reg };
         }
 
         public static object GetValueFirst(this object obj)
@@ -125,8 +124,7 @@ namespace DRADANOR.LibDomain.Extensions
             // its own key.
             if (obj.GetType().IsDataType()) return obj;
             var first = obj.GetType().GetProperties().FirstOrDefault();
-            var val = first.GetValue(obj);
-            return val;
+            return first.GetValue(obj);
         }
     }
 }

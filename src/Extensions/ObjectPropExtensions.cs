@@ -17,9 +17,8 @@ namespace DRADANOR.LibDomain.Extensions
         private static PropertyInfo GetPropName(this object obj, string propName)
         {
             var props = obj?.GetType().GetProperties();
-            var prop = props?.FirstOrDefault(p => p.Name == propName)
+            return props?.FirstOrDefault(p => p.Name == propName)
                 ?? props?.FirstOrDefault(p => string.Equals(p.Name, propName, StringComparison.OrdinalIgnoreCase));
-            return prop;
         }
 
         /// <summary>
@@ -61,8 +60,7 @@ namespace DRADANOR.LibDomain.Extensions
         /// </summary>
         public static IEnumerable<string> GetValuesKey(this object obj)
         {
-            var result = obj.GetFieldsKey().ConvertToArray(key => obj.GetValueProp(key).ToStr());
-            return result;
+            return obj.GetFieldsKey().ConvertToArray(key => obj.GetValueProp(key).ToStr());
         }
 
         /// <summary>
@@ -76,12 +74,11 @@ namespace DRADANOR.LibDomain.Extensions
                 ? list.Cast<object>()
                 : new[] { obj };
 
-            var result = items.Select(item => item as Dictionary<string, object>
+            return items.Select(item => item as Dictionary<string, object>
                 ?? item.GetType().GetProperties()
                     .Where(p => !p.IsValueIgnore())
                     .ToDictionary(p => p.Name, p => p.GetValue(item)))
                 .ToList();
-            return result;
         }
     }
 }

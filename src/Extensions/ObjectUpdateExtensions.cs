@@ -72,8 +72,7 @@ namespace DRADANOR.LibDomain.Extensions
         /// <returns></returns>
         private static bool IsIgnoreValue(this string field, object value)
         {
-            var b = _ignoreValue.Contains<object>(value) && !_ignoreField.Any(x => field.IsContainsLwr(x));
-            return b;
+            return _ignoreValue.Contains<object>(value) && !_ignoreField.Any(x => field.IsContainsLwr(x));
         }
         /// <summary>
         /// lista valores ignore

@@ -45,8 +45,7 @@ namespace DRADANOR.LibDomain.Extensions
         public static object ToValueProp(this PropertyInfo prop, string value)
         {
             if (prop.PropertyType.IsInstanceOfType(value)) return value;
-            var result = TypeDescriptor.GetConverter(prop.PropertyType).ConvertFromInvariantString(value);
-            return result;
+            return TypeDescriptor.GetConverter(prop.PropertyType).ConvertFromInvariantString(value);
         }
     }
 }

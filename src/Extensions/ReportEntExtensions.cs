@@ -29,9 +29,7 @@ namespace DRADANOR.LibDomain.Extensions
             var header = GetTitle<TReportEnt>();
             // Values are HTML-encoded: "a<b" is written as a&lt;b.
             var details = list.Select(x => x.GetDetail()).ToArray();
-            var result = "<table>\n<thead>\n" + header + "\n</thead>\n<tbody>\n" + string.Join("\n", details) + "\n</tbody>\n</table>";
-
-            return result;
+            return "<table>\n<thead>\n" + header + "\n</thead>\n<tbody>\n" + string.Join("\n", details) + "\n</tbody>\n</table>";
         }
 
         private static string GetDetail<TReportEnt>(this TReportEnt reportEnt) where TReportEnt : IReportEnt
@@ -45,8 +43,7 @@ namespace DRADANOR.LibDomain.Extensions
                 list.Add(String.Format("<td>{0}</td>", value.ToString().EncodeXml()));
             }
 
-            var result = "<tr>" + string.Join("", list) + "</tr>";
-            return result;
+            return "<tr>" + string.Join("", list) + "</tr>";
         }
 
         private static string GetTitle<TReportEnt>() where TReportEnt : IReportEnt
@@ -57,8 +54,7 @@ namespace DRADANOR.LibDomain.Extensions
             foreach (var reportAttr in reportAttrs)
                 list.Add("<th>" + reportAttr.Title + "</th>");
 
-            var result = "<tr>" + string.Join("", list) + "</tr>";
-            return result;
+            return "<tr>" + string.Join("", list) + "</tr>";
         }
 
         /// <summary>

@@ -32,11 +32,10 @@ namespace DRADANOR.LibDomain.Extensions
         public static string GetEnvelopeOut(this string xml)
         {
             // This reverses GetEnvelopeIn, but the xmlns:soap attribute is left in place.
-            var result = xml.Replace("<soap:Envelope", "<Envelope")
+            return xml.Replace("<soap:Envelope", "<Envelope")
                             .Replace("</soap:Envelope>", "</Envelope>")
                             .Replace("<soap:Body", "<Body")
                             .Replace("</soap:Body>", "</Body>");
-            return result;
         }
 
         /// <summary>
@@ -62,8 +61,7 @@ namespace DRADANOR.LibDomain.Extensions
         public static string GetObjToXml(this object obj)
         {
             var xml = obj.GetXml();
-            var result = xml.GetEnvelopeIn();
-            return result;
+            return xml.GetEnvelopeIn();
         }
 
         /// <summary>
@@ -75,8 +73,7 @@ namespace DRADANOR.LibDomain.Extensions
         public static TObject GetXmlToObj<TObject>(this string xml)
         {
             xml = xml.GetEnvelopeOut();
-            var result = xml.GetEnvelopeObj<TObject>();
-            return result;
+            return xml.GetEnvelopeObj<TObject>();
         }
 
         /// <summary>
@@ -92,8 +89,7 @@ namespace DRADANOR.LibDomain.Extensions
             var serializer = new XmlSerializer(typeof(TObject));
             using (var reader = new StringReader(xml))
             {
-                var result = (TObject) serializer.Deserialize(reader);
-                return result;
+                return (TObject) serializer.Deserialize(reader);
             }
         }
 

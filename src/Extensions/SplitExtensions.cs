@@ -8,8 +8,7 @@ namespace DRADANOR.LibDomain.Extensions
     {
         public static string[] GetPartes(this string value, char sepa = '\n')
         {
-            var arr = value?.Split(sepa);
-            return arr;
+            return value?.Split(sepa);
         }
 
         /// <summary>
@@ -18,8 +17,7 @@ namespace DRADANOR.LibDomain.Extensions
         /// </summary>
         public static string[] GetPartes(this string value, string sepa = " ")
         {
-            var arr = value?.Split(sepa);
-            return arr;
+            return value?.Split(sepa);
         }
 
         public static TItem GetItem<TItem>(this IEnumerable<TItem> values, int index = 0)

@@ -22,8 +22,7 @@ namespace DRADANOR.LibDomain.Extensions
         {
             var items = value?.Split(_listSepa, StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)
                         ?? Array.Empty<string>();
-            var result = items.Select(x => (T)Convert.ChangeType(x, typeof(T), CultureInfo.InvariantCulture)).ToList();
-            return result;
+            return items.Select(x => (T)Convert.ChangeType(x, typeof(T), CultureInfo.InvariantCulture)).ToList();
         }
 
         /// <summary>
@@ -33,8 +32,7 @@ namespace DRADANOR.LibDomain.Extensions
         public static string RemHeaders(this string value)
         {
             var idx = value?.IndexOf("Headers:", StringComparison.Ordinal) ?? -1;
-            var result = idx > -1 ? value.Substring(0, idx).TrimEnd(' ', ',', '\r', '\n') : value;
-            return result;
+            return idx > -1 ? value.Substring(0, idx).TrimEnd(' ', ',', '\r', '\n') : value;
         }
 
         /// <summary>
@@ -81,12 +79,11 @@ namespace DRADANOR.LibDomain.Extensions
         public static Type[] GetTypes(this string assemblyNamePart, string typeName)
         {
             var part = assemblyNamePart.ToLower();
-            var result = AppDomain.CurrentDomain.GetAssemblies()
+            return AppDomain.CurrentDomain.GetAssemblies()
                 .Where(x => $".{x.GetName().Name?.ToLower()}.".Contains(part))
                 .SelectMany(x => x.GetTypes())
                 .Where(x => x.Name == typeName)
                 .ToArray();
-            return result;
         }
     }
 }

@@ -25,8 +25,7 @@ namespace DRADANOR.LibDomain.Extensions
         public static double GetValueCent(this double value, int? dec = default)
         {
             var exp = Math.Pow(10, dec ?? _dec);
-            var result = Math.Round((value / exp), dec ?? _dec);
-            return result;
+            return Math.Round((value / exp), dec ?? _dec);
         }
 
         /// <summary>
@@ -38,15 +37,13 @@ namespace DRADANOR.LibDomain.Extensions
         {
             var exp = Math.Pow(10, dec??_dec);
             // Multiplies by 10^dec in decimal and truncates toward zero: 12.349 gives 1234, 0.29 gives 29.
-            var result = (double)Math.Truncate((decimal)value * (decimal)exp);
-            return result;
+            return (double)Math.Truncate((decimal)value * (decimal)exp);
         }
 
         public static string GetValueCentStr(this double value, int? dec = default)
         {
             // Uses the invariant culture, so the decimal separator is always a dot.
-            var str = value.ToString($"F{dec ?? _dec}", System.Globalization.CultureInfo.InvariantCulture);
-            return str;
+            return value.ToString($"F{dec ?? _dec}", System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 }

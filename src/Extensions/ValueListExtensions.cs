@@ -12,8 +12,7 @@ namespace DRADANOR.LibDomain.Extensions
 		{
 			// By default the first non-null item is returned.
 			if (filter == null) filter = g => g != null;
-			var result = list?.FirstOrDefault(filter);
-			return result;
+			return list?.FirstOrDefault(filter);
 		}
 	}
 }

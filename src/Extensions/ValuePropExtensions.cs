@@ -78,9 +78,7 @@ namespace DRADANOR.LibDomain.Extensions
     if (array == null) return null;
 
     var first = array.GetFirst();
-    var value = GetValueProp(first, func);
-
-    return value;
+    return GetValueProp(first, func);
     }
 
     #endregion
@@ -91,9 +89,7 @@ namespace DRADANOR.LibDomain.Extensions
         where TAttr : Attribute
     {
     object item = prop.GetValue(obj);
-    var value = GetValueProp(item, func);
-
-    return value;
+    return GetValueProp(item, func);
     }
 
     #endregion

@@ -47,8 +47,7 @@ namespace DRADANOR.LibDomain.Extensions
 
         public static string AjustAlfa(this string value)
         {
-            var val = value.AjustWord(x => x.OnlyAlfa());
-            return val;
+            return value.AjustWord(x => x.OnlyAlfa());
         }
 
         /// <summary>

@@ -57,15 +57,13 @@ namespace DRADANOR.LibDomain.Interfaces
         /// </summary>
         public static string GetLogCon(this ILogEnt model)
         {
-            var txt = "[ " + model.dat + " ]\r\n" +
+            return "[ " + model.dat + " ]\r\n" +
                 "tip: " + model.tip + " / " +
                 "met: " + model.met + "\r\n" +
                 "msg: " + model.msg + "\r\n" +
                 "arq: " + model.arq + "\r\n" +
                 "det: " + model.det + "\r\n" +
                 (model.env != null ? "env: " + model.env + "\r\n" : string.Empty);
-
-            return txt;
         }
 
         /// <summary>
@@ -73,15 +71,13 @@ namespace DRADANOR.LibDomain.Interfaces
         /// </summary>
         public static string GetLogMem(this ILogEnt model)
         {
-            var txt = "[ " + model.dat + " ]\r\n" +
+            return "[ " + model.dat + " ]\r\n" +
                 "tip: " + model.tip + " / " +
                 "met: " + model.met + "\r\n" +
                 "msg: " + model.msg + "\r\n" +
                 "arq: " + model.arq + "\r\n" +
                 "det: " + model.det + "\r\n" +
                 (model.env != null ? "env: " + model.env + "\r\n" : string.Empty);
-
-            return txt;
         }
 
         /// <summary>
@@ -93,8 +89,7 @@ namespace DRADANOR.LibDomain.Interfaces
             {
                 case ILogEntFormat.json:
                     // The json format reads a bare array of entries with no wrapping document.
-                    var modelList = content.NotEmpty() ? content.GetObjectFromJson<List<LogEnt>>() : null;
-                    return modelList;
+                    return content.NotEmpty() ? content.GetObjectFromJson<List<LogEnt>>() : null;
                 case ILogEntFormat.xml:
                 case ILogEntFormat.atr:
                 default:
@@ -114,8 +109,7 @@ namespace DRADANOR.LibDomain.Interfaces
             switch (format)
             {
                 case ILogEntFormat.json:
-                    var txt = logList.GetJson();
-                    return txt;
+                    return logList.GetJson();
                 case ILogEntFormat.xml:
                 case ILogEntFormat.atr:
                 default:

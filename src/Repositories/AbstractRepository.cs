@@ -234,9 +234,7 @@ namespace DRADANOR.LibDomain.Repositories
 
         protected IEnumerable<TEntity> GetDbQuery<TEntity>(string sql)
         {
-            var list = GetDbConnection().Query<TEntity>(sql);
-
-            return list;
+            return GetDbConnection().Query<TEntity>(sql);
         }
 
         public IList<TEntity> GetQuery<TEntity>(string sql)

@@ -33,9 +33,7 @@ namespace DRADANOR.LibDomain.Repositories
 
             var val = $"{authHead}".Replace("Bearer ", "");
             
-            var jwe = val.NotEmpty() ? val : null;
-
-            return jwe;
+            return val.NotEmpty() ? val : null;
         }
 
         /// <summary>

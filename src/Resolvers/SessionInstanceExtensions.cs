@@ -11,9 +11,7 @@ namespace DRADANOR.LibDomain.Resolvers
         {
             var provider = accessor?.GetSessionProvider();
 
-            var instance = provider.GetService<TInstance>();
-
-            return instance;
+            return provider.GetService<TInstance>();
         }
     }
 }

@@ -21,9 +21,7 @@ namespace DRADANOR.LibDomain.Resolvers
         {
             var sessionId = accessor.GetSessionId();
 
-            var sessionMapper = sessionId?.GetSession($"{_serviceMapper}#{mapperName}") as IMapperService;
-
-            return sessionMapper;
+            return sessionId?.GetSession($"{_serviceMapper}#{mapperName}") as IMapperService;
         }
 
         public static void RemSessionMapper(this IAccessorRepository accessor, string mapperName)

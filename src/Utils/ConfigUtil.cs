@@ -15,8 +15,7 @@ namespace DRADANOR.LibDomain.Utils
         public static string GetConfigValue(this string key)
         {
             var config = ConfigFile.AppSett.GetXmlEnum().GetConfigBuild();
-            var result = config[key];
-            return result;
+            return config[key];
         }
 
         /// <summary>
@@ -25,8 +24,7 @@ namespace DRADANOR.LibDomain.Utils
         /// </summary>
         public static string GetConfigValueDef<TEnum>(TEnum key) where TEnum : struct
         {
-            var result = key.GetXmlEnum().GetConfigValue() ?? key.GetDefaultValue()?.ToString();
-            return result;
+            return key.GetXmlEnum().GetConfigValue() ?? key.GetDefaultValue()?.ToString();
         }
     }
 }

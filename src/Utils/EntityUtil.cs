@@ -7,8 +7,7 @@ namespace DRADANOR.LibDomain.Utils
   {
     public static string[] GetFieldsKey<TEntity>(this TEntity entity)
     {
-      var array = entity.GetType().GetPropsKey().ConvertToArray(x => x.Name);
-      return array;
+      return entity.GetType().GetPropsKey().ConvertToArray(x => x.Name);
     }
 
   }

@@ -77,8 +77,7 @@ namespace DRADANOR.LibDomain.Utils
             // Linux branch quotes the chain once. For {"a","b"} this gives "a && b".
             // An empty array yields an empty string.
             var commands = String.Join(" && ", commandLines);
-            var resultado = commands.GetCommandLine(commandType, commandTime, commandSepa, commandWork);
-            return resultado;
+            return commands.GetCommandLine(commandType, commandTime, commandSepa, commandWork);
         }
         /// <summary>
         /// Returns null on systems other than Windows and Linux, without running anything.
@@ -100,8 +99,7 @@ namespace DRADANOR.LibDomain.Utils
         /******************************************************/
         {
             // commandType becomes the cmd switch, so the default "c" produces "/c <command>".
-            var command = GetExecute("cmd.exe", "/" + commandType + " " + commandLine, commandSepa, true, commandTime, commandWork);
-            return command;
+            return GetExecute("cmd.exe", "/" + commandType + " " + commandLine, commandSepa, true, commandTime, commandWork);
         }
 
         
@@ -111,8 +109,7 @@ namespace DRADANOR.LibDomain.Utils
             // The command is wrapped in double quotes after "-c", with its own quotes and the
             // backslashes before them escaped, so bash gets it whole as one argument.
             var argument = Regex.Replace(Regex.Replace(commandLine, @"(\\*)""", @"$1$1\"""), @"(\\+)$", "$1$1");
-            var command = GetExecute("/bin/bash", "-" + commandType + " \"" + argument + "\"", commandSepa, true, commandTime, commandWork);
-            return command;
+            return GetExecute("/bin/bash", "-" + commandType + " \"" + argument + "\"", commandSepa, true, commandTime, commandWork);
         }
         #endregion
     }

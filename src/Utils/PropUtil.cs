@@ -13,27 +13,23 @@ namespace DRADANOR.LibDomain.Utils
         public static bool IsFieldAll(this PropertyInfo prop)
         /******************************************************/
         {
-            var resul = prop.GetCustomAttribute<ColumnAttribute>() != null;
-            return resul;
+            return prop.GetCustomAttribute<ColumnAttribute>() != null;
         }
         public static bool IsFieldKey(this PropertyInfo prop)
         /******************************************************/
         {
-            var resul = prop.GetCustomAttribute<KeyAttribute>() != null;
-            return resul;
+            return prop.GetCustomAttribute<KeyAttribute>() != null;
         }
         public static bool IsFieldReq(this PropertyInfo prop)
         /******************************************************/
         {
-            var resul = prop.GetCustomAttribute<RequiredAttribute>() != null;
-            return resul;
+            return prop.GetCustomAttribute<RequiredAttribute>() != null;
         }
         public static bool IsFieldNot(this PropertyInfo prop)
         /******************************************************/
         {
             // A property counts here only if it has [Column] and is not marked [Key].
-            var resul = prop.IsFieldAll() & !prop.IsFieldKey();
-            return resul;
+            return prop.IsFieldAll() & !prop.IsFieldKey();
         }
         /// <summary>
         /// Returns public instance properties of the type that pass the filter; with no filter
@@ -43,8 +39,7 @@ namespace DRADANOR.LibDomain.Utils
         /******************************************************/
         {
             if (filter == null) filter = IsFieldAll;
-            var resul = type.GetProperties().Where(filter).ToArray();
-            return resul;
+            return type.GetProperties().Where(filter).ToArray();
         }
         public static PropertyInfo[] GetPropsAll(this Type type) => type.GetPropsUtil(IsFieldAll);
         public static PropertyInfo[] GetPropsKey(this Type type) => type.GetPropsUtil(IsFieldKey);

@@ -30,8 +30,7 @@ namespace DRADANOR.LibDomain.Validations
     {
         public static CardAttribute GetCardAttr(this CardType type)
         {
-            var result = type.GetAttributeEnum<CardAttribute>();
-            return result;
+            return type.GetAttributeEnum<CardAttribute>();
         }
 
         /// <summary>
@@ -72,9 +71,8 @@ namespace DRADANOR.LibDomain.Validations
         public static bool IsCard(this string number)
         {
             // Null never matches a card type.
-            var result = number != null
+            return number != null
                 && number.GetCardType() != null;
-            return result;
         }
         public static bool IsCard(this long number) =>
          number.ToStr().IsCard();

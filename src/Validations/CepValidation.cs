@@ -33,22 +33,18 @@ namespace DRADANOR.LibDomain.Validations
         }
         public static bool IsCep(this string cep)
         {
-            var result = cep != null
+            return cep != null
             ? cep.IsValidRegex(_patterns)
                 : false;
-
-            return result;
         }
         /// <summary>
         /// Returns false for null; otherwise it reports whether the text counts as zero.
         /// </summary>
         public static bool IsCepZero(this string cep)
         {
-            var result = cep != null
+            return cep != null
             ? cep.IsZero()
                 : false;
-
-            return result;
         }
     }
 }

@@ -31,11 +31,9 @@ namespace DRADANOR.LibDomain.Validations
         public static bool IsEmail(this string email)
         {
             email = email?.AjusteEmail();
-            var result = email != null 
+            return email != null 
                 ? email.IsValidRegex(_patterns)
                 : false;
-
-            return result;
         }
     }
 }

@@ -38,18 +38,15 @@ namespace DRADANOR.LibDomain.Validations
         }
         private static bool IsPhoneRegex(this string phone)
         {
-            var result = phone != null
+            return phone != null
                 ? phone.IsValidRegex(_patterns)
                 : false;
-
-            return result;
         }
         private static bool IsPhoneDigit(this string phone)
         {
-            var result = phone.NotEmpty()
+            return phone.NotEmpty()
                 ? phone.SoDigitos().Length >= 8
                 : false;
-            return result;
         }
     }
 }

@@ -68,20 +68,17 @@ namespace DRADANOR.LibDomain.Consumers.Bridge {
 
         public static string GetResponseBridge(this ExecBridgeModel.Root model) {
             var retModel = GetResponseBridge<ExecBridgeModel.Root, ExecBridgeModel.Resp>(model);
-            var retStr = retModel?.responseText;
-            return retStr;
+            return retModel?.responseText;
         }
 
         public static TResult GetResponseBridge<TResult>(this ExecBridgeModel.Root model) {
             var responseText = GetResponseBridge(model);
-            var retModel = responseText.NotEmpty() && !responseText.IsNotFound()
+            return responseText.NotEmpty() && !responseText.IsNotFound()
                 ? responseText.GetObjectFromJson<TResult>() : Activator.CreateInstance<TResult>();
-            return retModel;
         }
 
         public static SendBridgeModel.Resp GetResponseBridge(this SendBridgeModel.Root model) {
-            var retModel = GetResponseBridge<SendBridgeModel.Root, SendBridgeModel.Resp>(model);
-            return retModel;
+            return GetResponseBridge<SendBridgeModel.Root, SendBridgeModel.Resp>(model);
         }
 
         public static void SendBridge(this DRADANOR.LibDomain.Models.NotificationEmailModel.Root notificationModel) {
@@ -93,7 +90,7 @@ namespace DRADANOR.LibDomain.Consumers.Bridge {
         public static SendBridgeModel.Root GetBridgeSend(
             this DRADANOR.LibDomain.Models.NotificationEmailModel.Root request) {
 
-            var model = new SendBridgeModel.Root {
+            return new SendBridgeModel.Root {
                 Serv = request.GetServ(),
                 From = request.GetFrom(),
                 TO = request.mailsTo.GetMails(),
@@ -103,7 +100,6 @@ namespace DRADANOR.LibDomain.Consumers.Bridge {
                 Body = request.content.GetBody(),
                 Attcs = request.attachments.GetAttcs(),
             };
-            return model;
         }
 
         private static EmailModel.Serv GetServ(
@@ -164,20 +160,18 @@ namespace DRADANOR.LibDomain.Consumers.Bridge {
                 : value.Contains("@")
                     ? items[0]
                     : null;
-            var mail = new EmailModel.Mail {
+            return new EmailModel.Mail {
                 Addr = addr,
                 Name = name
             };
-            return mail;
         }
 
         public static EmailModel.Body GetBody(this string value) {
-            var body = new EmailModel.Body {
+            return new EmailModel.Body {
                 ContentType = null,
                 Content = value,
                 IsHtml = true
             };
-            return body;
         }
 
         public static EmailModel.Attc[] GetAttcs(
@@ -193,11 +187,10 @@ namespace DRADANOR.LibDomain.Consumers.Bridge {
 
         public static EmailModel.Attc GetAttc(
             this DRADANOR.LibDomain.Models.AttachmentEmailModel value) {
-            var attc = new EmailModel.Attc {
+            return new EmailModel.Attc {
                 ContentName = value.name,
                 Content = value.content
             };
-            return attc;
         }
 
         public static RepoBridgeModel.Root GetBridgeRepo(
@@ -221,8 +214,7 @@ namespace DRADANOR.LibDomain.Consumers.Bridge {
         }
 
         public static RepoBridgeModel.Resp GetResponseBridge(this RepoBridgeModel.Root model) {
-            var retModel = GetResponseBridge<RepoBridgeModel.Root, RepoBridgeModel.Resp>(model);
-            return retModel;
+            return GetResponseBridge<RepoBridgeModel.Root, RepoBridgeModel.Resp>(model);
         }
 
         public static PontBridgeModel.Root GetBridgePont(
@@ -255,15 +247,13 @@ namespace DRADANOR.LibDomain.Consumers.Bridge {
 
         public static string GetResponseBridge(this PontBridgeModel.Root model) {
             var retModel = GetResponseBridge<PontBridgeModel.Root, PontBridgeModel.Resp>(model);
-            var retStr = retModel?.content;
-            return retStr;
+            return retModel?.content;
         }
 
         public static TResult GetResponseBridge<TResult>(this PontBridgeModel.Root model) {
             var responseText = GetResponseBridge(model);
-            var retModel = responseText.NotEmpty() && !responseText.IsNotFound()
+            return responseText.NotEmpty() && !responseText.IsNotFound()
                 ? responseText.GetObjectFromJson<TResult>() : Activator.CreateInstance<TResult>();
-            return retModel;
         }
 
 
@@ -287,15 +277,13 @@ namespace DRADANOR.LibDomain.Consumers.Bridge {
 
         public static string GetResponseBridge(this DataBridgeModel.Root model) {
             var retModel = GetResponseBridge<DataBridgeModel.Root, DataBridgeModel.Resp>(model);
-            var json = retModel?.items?.GetJson();
-            return json;
+            return retModel?.items?.GetJson();
         }
 
         public static TResult GetResponseBridge<TResult>(this DataBridgeModel.Root model) {
             var responseText = GetResponseBridge(model);
-            var retModel = responseText.NotEmpty() && !responseText.IsNotFound()
+            return responseText.NotEmpty() && !responseText.IsNotFound()
                 ? responseText.GetObjectFromJson<TResult>() : Activator.CreateInstance<TResult>();
-            return retModel;
         }
 
         public static WhatsBridgeModel.Root GetBridgeWhats(
@@ -321,15 +309,13 @@ namespace DRADANOR.LibDomain.Consumers.Bridge {
 
         public static string GetResponseBridge(this WhatsBridgeModel.Root model) {
             var retModel = GetResponseBridge<WhatsBridgeModel.Root, WhatsBridgeModel.Resp>(model);
-            var json = retModel?.GetJson();
-            return json;
+            return retModel?.GetJson();
         }
 
         public static TResult GetResponseBridge<TResult>(this WhatsBridgeModel.Root model) {
             var responseText = GetResponseBridge(model);
-            var retModel = responseText.NotEmpty() && !responseText.IsNotFound()
+            return responseText.NotEmpty() && !responseText.IsNotFound()
                 ? responseText.GetObjectFromJson<TResult>() : Activator.CreateInstance<TResult>();
-            return retModel;
         }
     }
 }

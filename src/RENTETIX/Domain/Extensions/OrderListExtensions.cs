@@ -14,12 +14,10 @@ namespace RENTETIX.Domain.Extensions
     public static class OrderListExtensions
     {
         public static List<TItem> GetOrderListAsc<TItem>(this List<TItem> list, string order) {
-            var result = list.GetOrderList(order, OrderType.Asc);
-            return result;
+            return list.GetOrderList(order, OrderType.Asc);
         }
         public static List<TItem> GetOrderListDesc<TItem>(this List<TItem> list, string order) {
-            var result = list.GetOrderList(order, OrderType.Desc);
-            return result;
+            return list.GetOrderList(order, OrderType.Desc);
         }
 
         /// <summary>
