@@ -30,9 +30,9 @@ namespace DRADANOR.LibDomain.Attributes
         /// </summary>
         public static string GetDatabaseName(this System.Type type)
         {
-            var collName = GetDatabaseAttr(type)?.Uri ?? type.Name;
-            if (SetDatabaseName != null) collName = SetDatabaseName(collName);
-            return collName;
+            var databaseName = GetDatabaseAttr(type)?.Uri ?? type.Name;
+            if (SetDatabaseName != null) databaseName = SetDatabaseName(databaseName);
+            return databaseName;
         }
     }
 }

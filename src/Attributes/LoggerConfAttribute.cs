@@ -120,9 +120,9 @@ namespace DRADANOR.LibDomain.Attributes
             var isDate = false;
             if (propValue is DateTime?)
             {
-                var dDate = propValue as DateTime?;
-                if (!dDate.HasValue) return null;
-                else propValue = dDate.Value;
+                var nullableDate = propValue as DateTime?;
+                if (!nullableDate.HasValue) return null;
+                else propValue = nullableDate.Value;
             }
             if (propValue is DateTime)
             {
@@ -145,9 +145,9 @@ namespace DRADANOR.LibDomain.Attributes
             var isReal = false;
             if (propValue is double?)
             {
-                var ddReal = propValue as double?;
-                if (!ddReal.HasValue) return null;
-                else propValue = ddReal.Value;
+                var nullableReal = propValue as double?;
+                if (!nullableReal.HasValue) return null;
+                else propValue = nullableReal.Value;
             }
             if (propValue is double)
             {
@@ -170,9 +170,9 @@ namespace DRADANOR.LibDomain.Attributes
             var isInt = false;
             if (propValue is int?)
             {
-                var ddInt = propValue as int?;
-                if (!ddInt.HasValue) return null;
-                else propValue = ddInt.Value;
+                var nullableInt = propValue as int?;
+                if (!nullableInt.HasValue) return null;
+                else propValue = nullableInt.Value;
             }
             if (propValue is int)
             {

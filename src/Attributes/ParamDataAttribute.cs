@@ -49,14 +49,13 @@ namespace DRADANOR.LibDomain.Attributes
     {
         public static string GetDescr(this ParamDataAttribute paramData)
         {
-            var ok = paramData.Type.IsSugest();
+            var isSugest = paramData.Type.IsSugest();
             var xmlTyp = paramData.Type.GetXmlEnum()
                 ;
             // Appends " [ type ]" only for scalar types and only if the description has no "["
             // yet, so a hint is never added twice.
-            var descMore = ok & !paramData.Desc.Contains("[") ? $" [ {xmlTyp} ]" : null;
-            var descFull = paramData.Desc + descMore;
-            return descFull;
+            var descMore = isSugest & !paramData.Desc.Contains("[") ? $" [ {xmlTyp} ]" : null;
+            return paramData.Desc + descMore;
         }
 
         /// <summary>

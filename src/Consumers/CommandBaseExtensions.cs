@@ -33,11 +33,11 @@ namespace DRADANOR.LibDomain.Consumers
 		{
 			if (command == null) return false;
 
-			var fields = command.GetType().GetProperties();
+			var properties = command.GetType().GetProperties();
 
-			foreach (var field in fields)
+			foreach (var property in properties)
 			{
-				var value = field.GetValue(command);
+				var value = property.GetValue(command);
 
 				if (value.NotDefault()) return true;
 			}

@@ -21,25 +21,23 @@ namespace DRADANOR.LibDomain.Consumers
 
 		public static IConsumerResp GetResponseModel<TResult>(this TResult result)
 		{
-			var namt = result.GetResponseName();
+			var name = result.GetResponseName();
 
-			var cons = _responseDict.GetValue(namt);
-
-			return cons;
+			return _responseDict.GetValue(name);
 		}
 
 		public static void SetResponseModel<TResult>(this IConsumerResp consumerResult, TResult result = default)
 		{
-			var namt = result.GetResponseName();
+			var name = result.GetResponseName();
 
-			_responseDict.SetValue(namt, consumerResult);
+			_responseDict.SetValue(name, consumerResult);
 		}
 
 		public static void RemResponseModel<TResult>(this TResult result)
 		{
-			var namt = result.GetResponseName();
+			var name = result.GetResponseName();
 
-			_responseDict.RemValue(namt);
+			_responseDict.RemValue(name);
 		}
 	}
 }

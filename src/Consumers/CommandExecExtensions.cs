@@ -70,9 +70,9 @@ public static class CommandExecExtensions
 		{
 			// Blocks on the mediator result; a failure is passed to OnMessage and the loop goes on
 			// with the next command.
-			var invoke = model.Mediator.Send(command).Result;
+			var response = model.Mediator.Send(command).Result;
 
-			command.GetResultLogger(invoke.GetResponseModel());
+			command.GetResultLogger(response.GetResponseModel());
 		}
 		catch(Exception ex)
 		{
@@ -98,9 +98,9 @@ public static class CommandExecExtensions
 	{
 		// Logged as error only when a response exists and its status is not an execute status; a
 		// null response logs as info.
-		var erro = result != null && !result.StatusCode.IsExecute() ? LoggerType.Erro : LoggerType.Info;
+		var loggerType = result != null && !result.StatusCode.IsExecute() ? LoggerType.Erro : LoggerType.Info;
 
-		Logger.LogTipo(erro, $"[{command.GetType().Name}] command {command.GetJson()} / result {result?.GetJson()}");
+		Logger.LogTipo(loggerType, $"[{command.GetType().Name}] command {command.GetJson()} / result {result?.GetJson()}");
 	}
 
 

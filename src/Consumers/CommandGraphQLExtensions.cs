@@ -18,10 +18,10 @@ namespace DRADANOR.LibDomain.Consumers
             where TVariable : class
             where TResponse : class
         {
-            var consummer = httpClient == null ? new GraphQLConsumer(endpoint) : new GraphQLConsumer(httpClient, endpoint);
+            var consumer = httpClient == null ? new GraphQLConsumer(endpoint) : new GraphQLConsumer(httpClient, endpoint);
             // Blocking on Result can deadlock on a captured synchronization context and wraps
             // failures in AggregateException.
-            var response = consummer.ExecGraphQLAsync<TResponse>(command.Query, command.OperationName, command.Variables, setHttpClient).Result;
+            var response = consumer.ExecGraphQLAsync<TResponse>(command.Query, command.OperationName, command.Variables, setHttpClient).Result;
             return response.Data;
         }
     }

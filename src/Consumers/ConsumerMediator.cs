@@ -43,7 +43,7 @@ namespace DRADANOR.LibDomain.Consumers
     {
         /// <summary>
         /// A new ConsumerMediator per call keeps ConsumerResult tied to this request; if no
-        /// response was stored for the type, consr is null and this throws.
+        /// response was stored for the type, consumerResult is null and this throws.
         /// </summary>
         public static IConsumerResp<TResult> SendResultItem<TResult>(this IMediator mediator, IRequest<TResult> request)
         {
@@ -51,11 +51,9 @@ namespace DRADANOR.LibDomain.Consumers
 
             var result = med.Send(request).Result;
 
-            var consr = med.ConsumerResult;
+            var consumerResult = med.ConsumerResult;
 
-            var ret = ConsumerResp<TResult>.NewItem(consr.StatusCode, consr.ResponseText, consr.ResponseDetail, result);
-
-            return ret;
+            return ConsumerResp<TResult>.NewItem(consumerResult.StatusCode, consumerResult.ResponseText, consumerResult.ResponseDetail, result);
         }
 
         public static IConsumerResp SendResultObj(this IMediator mediator, object request)
@@ -64,11 +62,9 @@ namespace DRADANOR.LibDomain.Consumers
 
             var result = med.Send(request).Result;
 
-            var consr = med.ConsumerResult;
+            var consumerResult = med.ConsumerResult;
 
-            var ret = ConsumerResp.New(consr.StatusCode, consr.ResponseText, consr.ResponseDetail, result);
-
-            return ret;
+            return ConsumerResp.New(consumerResult.StatusCode, consumerResult.ResponseText, consumerResult.ResponseDetail, result);
         }
     }
 }

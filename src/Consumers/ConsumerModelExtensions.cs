@@ -61,11 +61,11 @@ namespace DRADANOR.LibDomain.Consumers
 		public static ConsumerResp GetConsumerModelType(this IConsumerResp model, Type type)
 		{
 			// Reflection lets a runtime Type pick the generic parse.
-			var metd = typeof(ConsumerModelExtensions).GetMethod(nameof(GetConsumerModel)).MakeGenericMethod(type);
+			var method = typeof(ConsumerModelExtensions).GetMethod(nameof(GetConsumerModel)).MakeGenericMethod(type);
 
-			var invk = metd.Invoke(null, new object[] { model });
+			var result = method.Invoke(null, new object[] { model });
 
-			return invk as ConsumerResp;
+			return result as ConsumerResp;
 		}
 	}
 }

@@ -16,11 +16,11 @@ namespace DRADANOR.LibDomain.Consumers
         {
             if (data is IConsumerAction action)
             {
-                var nms = action.GetNameSpaces();
-                if (nms.NotEmptyEnum())
+                var nameSpaces = action.GetNameSpaces();
+                if (nameSpaces.NotEmptyEnum())
                 {
                     var ns = new XmlSerializerNamespaces();
-                    nms?.ForEachEnum(header => ns.Add(header.Key, header.Value));
+                    nameSpaces?.ForEachEnum(nameSpace => ns.Add(nameSpace.Key, nameSpace.Value));
                     return ns;
                 }
             }
@@ -35,8 +35,8 @@ namespace DRADANOR.LibDomain.Consumers
         {
             if (data is IConsumerAction action)
             {
-                var hds = action.GetHeadersContent();
-                hds?.ForEachEnum(header => content.Headers.Add(header.Key, header.Value));
+                var headers = action.GetHeadersContent();
+                headers?.ForEachEnum(header => content.Headers.Add(header.Key, header.Value));
             }
         }
     }

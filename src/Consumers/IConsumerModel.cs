@@ -187,7 +187,7 @@ namespace DRADANOR.LibDomain.Consumers
             var auth = request.GetAuth();
             var param = request.GetParamsAttr();
             var contType = request.GetContType();
-            var conType = request.GetConsType();
+            var consType = request.GetConsType();
             var consFlag = request.GetConsFlag();
             
             // With no parameter attributes, a GET (GetBody included) falls back to the request's
@@ -203,7 +203,7 @@ namespace DRADANOR.LibDomain.Consumers
                 .SetParam(param)
                 .SetData(request)
                 .SetContType(contType)
-                .SetConsType(conType)
+                .SetConsType(consType)
                 .SetConsFlag(consFlag)
                 ;
 

@@ -60,10 +60,10 @@ namespace DRADANOR.LibDomain.Entity
             var expandList = GetExpandList(expand);
             if (expandList.Contains("all")) return;
 
-            var itemList = GetPropsList();
+            var propsList = GetPropsList();
             foreach (var item in items)
             {
-                foreach (var prop in itemList)
+                foreach (var prop in propsList)
                 {
                     if (!expandList.Contains(prop))
                     {

@@ -16,55 +16,55 @@ namespace DRADANOR.LibDomain.Extensions
         /// Null input returns null; empty input returns an empty string.
         /// </summary>
         public static string SoAlfa(this string s) =>
-            s != null ? s.GetCaracter(s => s.IsAlfa()) : null;
+            s != null ? s.GetCaracter(c => c.IsAlfa()) : null;
 
         public static bool IsDigitos(this string s) =>
             s != null ? SoDigitos(s).NotEmpty() : false;
 
         public static string SoDigitos(this string s) =>
-            s != null ? s.GetCaracter(s => s.IsDigito()) : null;
+            s != null ? s.GetCaracter(c => c.IsDigito()) : null;
 
         public static bool IsDigitosOuBarra(this string s) =>
             s != null ? SoDigitosOuBarra(s).NotEmpty() : false;
 
         public static string SoDigitosOuBarra(this string s) =>
-            s != null ? s.GetCaracter(s => s.IsDigitoOuBarra()) : null;
+            s != null ? s.GetCaracter(c => c.IsDigitoOuBarra()) : null;
 
         public static bool IsDigitosOuPontoOuVirgula(this string s) =>
             s != null ? SoDigitosOuPontoOuVirgula(s).NotEmpty() : false;
 
         public static string SoDigitosOuPontoOuVirgula(this string s) =>
-            s != null ? s.GetCaracter(s => s.IsDigitoOuPontoOuVirgula()) : null;
+            s != null ? s.GetCaracter(c => c.IsDigitoOuPontoOuVirgula()) : null;
 
         public static bool IsLetras(this string s) =>
             s != null ? SoLetras(s).NotEmpty() : false;
 
         public static string SoLetras(this string s) =>
-            s != null ? s.GetCaracter(s => s.IsLetra()) : null;
+            s != null ? s.GetCaracter(c => c.IsLetra()) : null;
 
         public static bool IsLetrasOuDigitos(this string s) =>
             s != null ? SoLetrasOuDigitos(s).NotEmpty() : false;
 
         public static string SoLetrasOuDigitos(this string s) =>
-            s != null ? s.GetCaracter(s => s.IsLetraOuDigito()) : null;
+            s != null ? s.GetCaracter(c => c.IsLetraOuDigito()) : null;
 
         public static bool IsLetrasOuDigitosOuEspacos(this string s) =>
             s != null ? SoLetrasOuDigitosOuEspacos(s).NotEmpty() : false;
 
         public static string SoLetrasOuDigitosOuEspacos(this string s) =>
-            s != null ? s.GetCaracter(s => s.IsLetraOuDigitoOuEspaco()) : null;
+            s != null ? s.GetCaracter(c => c.IsLetraOuDigitoOuEspaco()) : null;
 
         public static bool IsLetrasOuEspacos(this string s) =>
             s != null ? SoLetrasOuEspacos(s).NotEmpty() : false;
 
         public static string SoLetrasOuEspacos(this string s) =>
-            s != null ? s.GetCaracter(s => s.IsLetraOuEspaco()) : null;
+            s != null ? s.GetCaracter(c => c.IsLetraOuEspaco()) : null;
 
         public static bool IsSimbolos(this string s) =>
             s != null ? SoSimbolo(s).NotEmpty() : false;
 
         public static string SoSimbolo(this string s) =>
-            s != null ? s.GetCaracter(s => s.IsSimbolo()) : null;
+            s != null ? s.GetCaracter(c => c.IsSimbolo()) : null;
 
         /// <summary>
         /// Null counts as length zero rather than throwing.

@@ -16,12 +16,12 @@ namespace DRADANOR.LibDomain.Extensions
         {
             var result = new ValueModelStr();
 
-            var cod = string.Empty;
+            var previous = string.Empty;
             var commands = Environment.GetCommandLineArgs();
             commands?.ForEachEnum(arg =>
             {
-                if (cod.StartsWith("-")) result[cod.Substring(1)] = arg;
-                cod = arg;
+                if (previous.StartsWith("-")) result[previous.Substring(1)] = arg;
+                previous = arg;
             });
 
             return result.Any() ? result : null;

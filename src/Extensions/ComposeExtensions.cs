@@ -21,8 +21,8 @@ namespace DRADANOR.LibDomain.Extensions
             {
                 if (item.Contains("}"))
                 {
-                    var validate = item.Split("}")[0];
-                    listkey.Add(validate.ToLower());
+                    var key = item.Split("}")[0];
+                    listkey.Add(key.ToLower());
                 }
             }
 

@@ -35,9 +35,9 @@ namespace DRADANOR.LibDomain.Extensions
             var hostName = GetHostName();
             var ipServer = GetIpServer();
             var percProc = GetAvailableProcessorTime();
-            var totalMem = GetAvailablePhysicalMemory();
+            var freeMem = GetAvailablePhysicalMemory();
             var totalPhy = GetTotalPhysicalMemory();
-            var usedPhy = totalPhy - totalMem;
+            var usedPhy = totalPhy - freeMem;
             var percPhy = Math.Round(usedPhy / totalPhy * 100, 0);
 
             return ComputerModel.New(hostName, ipServer, percPhy, percProc);
@@ -90,16 +90,16 @@ namespace DRADANOR.LibDomain.Extensions
             var commands = GetCommandList(table, field);
             if (commands.Length == 0) return 0;
 
-            double sum = 0, ind = 0;
+            double sum = 0, count = 0;
             foreach (var command in commands)
             {
                 sum += command != null ? command.ToReal() : 0;
-                ind++;
+                count++;
             }
 
-            if (ind > 1)
+            if (count > 1)
             {
-                sum = sum / ind;
+                sum = sum / count;
             }
 
             return sum;

@@ -30,19 +30,19 @@ namespace DRADANOR.LibDomain.Extensions
     {
         public static PropertyInfo[] GetPropsCsv<TModel>(this TModel model)
         {
-            var lstmodel = new List<PropertyInfo>();
+            var propsCsv = new List<PropertyInfo>();
 
             // Uses the static TModel, not the runtime type, so properties declared only on a
             // derived type are left out.
             var props = typeof(TModel).GetProperties();
             foreach (var prop in props)
             {
-                var pi = prop.GetAttrCsv();
-                if (pi != null)
-                    lstmodel.Add(prop);
+                var attr = prop.GetAttrCsv();
+                if (attr != null)
+                    propsCsv.Add(prop);
             }
 
-            return lstmodel.ToArray();
+            return propsCsv.ToArray();
         }
 
         public static CsvFieldAttribute GetAttrCsv(this PropertyInfo prop)

@@ -74,14 +74,14 @@ namespace DRADANOR.LibDomain.Extensions
             foreach (var prop in props)
             {
                 // Recupera o attributo
-                var pi = prop.GetAttrCsv();
+                var attr = prop.GetAttrCsv();
 
                 // Verifica se há attributo?
-                if (pi.IsNull())
+                if (attr.IsNull())
                     continue;
 
                 // Recupera o Nome da Coluna => valor
-                var valueProp = dict.GetValue(pi.Name);
+                var valueProp = dict.GetValue(attr.Name);
 
                 // Se não possui valor da coluna: próximo!
                 if (valueProp.IsEmpty())
@@ -94,7 +94,7 @@ namespace DRADANOR.LibDomain.Extensions
                     : prop.ToValueProp(valueProp);
 
                 // Seta o valor da prop
-                item.SetValuePropEx(prop.Name, value, $"[{prop.Name}] : {pi} => {valueProp} / CsvExtensions");
+                item.SetValuePropEx(prop.Name, value, $"[{prop.Name}] : {attr} => {valueProp} / CsvExtensions");
             }
 
             // Properties without CsvField or with an empty cell keep their constructor defaults. A

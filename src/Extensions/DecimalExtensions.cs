@@ -103,12 +103,11 @@ namespace DRADANOR.LibDomain.Extensions
 		{
 			// A negative digits value truncates to the left of the decimal point: 1234 with -2
 			// gives 1200.
-			var temp2 = Math.Pow(10, digits);
-			decimal temp = (decimal)value * (decimal)temp2;
+			var scale = Math.Pow(10, digits);
+			decimal temp = (decimal)value * (decimal)scale;
 			temp = Math.Truncate(temp);
-			// temp2 is always positive, so the division branch is always taken.
-			var result = temp2 > 0 ? (double)temp / temp2 : (double)temp;
-			return result;
+			// scale is always positive, so the division branch is always taken.
+			return scale > 0 ? (double)temp / scale : (double)temp;
 		}
 
         /// <summary>

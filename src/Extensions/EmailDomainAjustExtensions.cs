@@ -28,9 +28,9 @@ namespace DRADANOR.LibDomain.Extensions
       if (!email.GetEmailParts(out string emailAccount, out string emailDomain)) return "notvalid@mail.com";
       emailAccount = emailAccount.GetEmailAccount();
       emailDomain = emailDomain.GetEmailDomain();
-      string emaliAdjust = $"{emailAccount}@{emailDomain}";
-      if (!emaliAdjust.IsEmailValidNew()) return "notvalid@mail.com";
-      return emaliAdjust;
+      string emailAdjust = $"{emailAccount}@{emailDomain}";
+      if (!emailAdjust.IsEmailValidNew()) return "notvalid@mail.com";
+      return emailAdjust;
     }    
 
     private static string AjustDomain(this string email)

@@ -16,8 +16,8 @@ namespace DRADANOR.LibDomain.Extensions
 			var strReceive = ((int)@enum).ToString();
 			// The TryParse result is ignored, so text that fails to parse yields the default
 			// (zero) member.
-			Enum.TryParse(strReceive, true, out TEnum codigoHoraEspecial);
-			return codigoHoraEspecial;
+			Enum.TryParse(strReceive, true, out TEnum result);
+			return result;
 		}
 
 		/// <summary>
@@ -31,8 +31,8 @@ namespace DRADANOR.LibDomain.Extensions
 			// Matches a member name or a numeric string, ignoring case; failure yields the default
 			// value.
 			var strReceive = @enum.ToString();
-			Enum.TryParse(strReceive, true, out TEnum codigoHoraEspecial);
-			return codigoHoraEspecial;
+			Enum.TryParse(strReceive, true, out TEnum result);
+			return result;
 		}
 	}
 }

@@ -94,13 +94,13 @@ namespace DRADANOR.LibDomain.Extensions
                         // A code is kept only once, so if several assemblies define the same enum,
                         // the first one found wins.
                         if (result.Any(x => code.Equals(x.Code))) return;
-                        var item_ = new EnumValueModel()
+                        var valueModel = new EnumValueModel()
                         {
                             Code = code,
                             Desc = desc,
                             Value = value
                         };
-                        result.Add(item_);
+                        result.Add(valueModel);
                     });
                 });
             });

@@ -107,8 +107,8 @@ namespace DRADANOR.LibDomain.Extensions
         public static T[] GetRange<T>(this T value) where T : struct
         {
             var result = new List<T>();
-            var flagsTemp = EnumExtensions.GetValues<T>();
-            foreach (var flag in flagsTemp)
+            var allFlags = EnumExtensions.GetValues<T>();
+            foreach (var flag in allFlags)
                 if (value.InFlags(flag)) result.Add(flag);
             return result.ToArray();
         }

@@ -17,8 +17,8 @@ namespace DRADANOR.LibDomain.Extensions
         
         public static bool IsValid(this IEntityValid entity)
         {
-            var guidValue = entity?.GetValidStr();
-            return guidValue.NotEmptyZero();
+            var idValue = entity?.GetValidStr();
+            return idValue.NotEmptyZero();
         }
 
         public static string GetValidStr(this IEntityValid entity)

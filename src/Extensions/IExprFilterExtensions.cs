@@ -37,15 +37,15 @@ namespace DRADANOR.LibDomain.Extensions
 				filterExp = (x, filter) => x.IsFilterExpLib<TItem>(filter);
 
 			// Recupera a lista filtrada
-			var list1 = list?.Where(x => filterExp(x, filter))
+			var filtered = list?.Where(x => filterExp(x, filter))
 					.ToList();
 
 			// Atualiza valores
 			list.Clear();
 			// The same list instance is cleared and refilled, so holders of the reference see the
-			// filtered items. list1 is materialised with ToList before Clear because Where is lazy
+			// filtered items. filtered is materialised with ToList before Clear because Where is lazy
 			// over this list.
-			list.AddRange(list1);
+			list.AddRange(filtered);
 
 			// Retorno
 			return list;

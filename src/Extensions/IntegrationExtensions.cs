@@ -12,18 +12,18 @@ namespace DRADANOR.LibDomain.Extensions
         /// </summary>
         public IntegrationTypeAttribute(object prefix)
         {
-            var enumType = prefix as System.Enum;
-            if (enumType == null)
+            var prefixEnum = prefix as System.Enum;
+            if (prefixEnum == null)
             {
-                var valType = prefix as string;
-                if (valType == null)
+                var prefixStr = prefix as string;
+                if (prefixStr == null)
                     throw new ArgumentNullException("Prefix");
 
-                Prefix = valType;
+                Prefix = prefixStr;
                 return;
             }
 
-            Prefix = enumType.GetDescriptionEnum();
+            Prefix = prefixEnum.GetDescriptionEnum();
         }
     }
 
@@ -38,7 +38,7 @@ namespace DRADANOR.LibDomain.Extensions
         /// Layout is "#" for homolog, then prefix, then the id, then ".sufix", e.g. prefix "CLI",
         /// id "42", sufix "a", homolog on gives "#CLI42.a".
         /// </summary>
-        const string _value = "{homolog}{prefix}{value}{sufix}";
+        const string _layout = "{homolog}{prefix}{value}{sufix}";
         
         public static string AddIntegration<TEnt>(this TEnt ent, System.Enum prefixPar = null, string sufixPar = null, bool homologPar = false)
                 where TEnt : IIntegrationEnt
@@ -54,11 +54,10 @@ namespace DRADANOR.LibDomain.Extensions
 
             var sufix = sufixPar != null ? "." + sufixPar : string.Empty;
 
-            var result = _value.Replace("{homolog}", homolog)
+            return _layout.Replace("{homolog}", homolog)
                             .Replace("{prefix}", prefix)
                             .Replace("{value}", value)
                             .Replace("{sufix}", sufix);
-            return result;
         }
 
         /// <summary>

@@ -44,8 +44,8 @@ namespace DRADANOR.LibDomain.Extensions
         private static double GetComp(this double value, double rate, double term, bool retRate = false)
         {
             // Compound interest is value × (1 + rate)^term: 100 at 0.1 for 2 periods gives 121.
-            var xVal = Math.Pow((1.0d + rate), term);
-            var result = value.MULT(xVal);
+            var factor = Math.Pow((1.0d + rate), term);
+            var result = value.MULT(factor);
             // With retRate, only the interest is returned: 121 − 100 = 21.
             if (retRate) return result.SUB(value);
             return result;
@@ -63,8 +63,8 @@ namespace DRADANOR.LibDomain.Extensions
         private static double GetSamp(this double value, double rate, double term, bool retRate = false)
         {
             // Simple interest is value × (1 + rate × term): 100 at 0.1 for 2 periods gives 120.
-            var xVal = 1.0d + rate * term;
-            var result = value.MULT(xVal);
+            var factor = 1.0d + rate * term;
+            var result = value.MULT(factor);
             if (retRate) return result.SUB(value);
             return result;
         }

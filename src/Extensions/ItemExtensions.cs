@@ -22,19 +22,19 @@ namespace DRADANOR.LibDomain.Extensions
 
             // Separators follow the string's own style: any '·' switches to the gold pair ·= and
             // ·;.
-            string sepa1 = str.GetSepaCod();
-            string sepa2 = str.GetSepaVal();
+            string sepaCod = str.GetSepaCod();
+            string sepaVal = str.GetSepaVal();
             var item = str.GetItem(cod);
 
-            // Example: "a=1;b=2" with cod b gives def "b=2", leaving "a=1;" before AllTrim(sepa2).
-            string def = cod + sepa1 + item;
+            // Example: "a=1;b=2" with cod b gives pair "b=2", leaving "a=1;" before AllTrim(sepaVal).
+            string pair = cod + sepaCod + item;
 
-            // Only the pair itself is removed: wrapped in sepa2, ";b=2;" cannot match inside
+            // Only the pair itself is removed: wrapped in sepaVal, ";b=2;" cannot match inside
             // another item such as "ab=2".
-            var wrap = sepa2 + str + sepa2;
-            var idx = wrap.IndexOf(sepa2 + def + sepa2);
-            if (idx > -1) str = wrap.Remove(idx, sepa2.Length + def.Length);
-            str = str.AllTrim(sepa2);
+            var wrap = sepaVal + str + sepaVal;
+            var idx = wrap.IndexOf(sepaVal + pair + sepaVal);
+            if (idx > -1) str = wrap.Remove(idx, sepaVal.Length + pair.Length);
+            str = str.AllTrim(sepaVal);
 
             return str;
         }
@@ -99,15 +99,15 @@ namespace DRADANOR.LibDomain.Extensions
         public static string GetItem(this string str, string cod)
         {
             // Recupera sepa
-            string sepa1 = str.GetSepaCod();
-            // Wrapping str in sepa2 gives the first pair a leading separator too, so the search
+            string sepaCod = str.GetSepaCod();
+            // Wrapping str in sepaVal gives the first pair a leading separator too, so the search
             // ";cod=" cannot match the tail of a longer code: in "a=1;ba=2", ";a=" matches only
             // the first pair.
-            string sepa2 = str.GetSepaVal();
+            string sepaVal = str.GetSepaVal();
 
             // Prepara a busca
-            string item = (sepa2 + str + sepa2)
-                .GetItemTag(find: sepa2 + cod + sepa1, tag: sepa2, hasTag: false);
+            string item = (sepaVal + str + sepaVal)
+                .GetItemTag(find: sepaVal + cod + sepaCod, tag: sepaVal, hasTag: false);
 
             // Item localizado
             return item;
@@ -193,10 +193,10 @@ namespace DRADANOR.LibDomain.Extensions
         public static string ValPart(this string str, string sepa = null)
         {
             // Recupera o separador
-            string sep1 = str.GetSepaCod();
+            string sepaCod = str.GetSepaCod();
             // Drops the code and its separator first: "a=1;b=2" becomes "1;b=2", and the part up
             // to ';' gives "1". The sepa parameter affects only this second split.
-            str = str.RemPartValue(sep1) ?? str;
+            str = str.RemPartValue(sepaCod) ?? str;
 
             // Recupera o separador
             if (sepa == null)
@@ -269,11 +269,11 @@ namespace DRADANOR.LibDomain.Extensions
             if (value.Contains(sep))
             {
                 // Recupera o cod e val
-                var value2 = value.Split(sep);
-                cod = value2[0];
+                var parts = value.Split(sep);
+                cod = parts[0];
                 // "k:v:w" gives cod "k" and val "v"; anything after the second separator is
                 // dropped.
-                val = value2[1];
+                val = parts[1];
 
                 return true;
             }

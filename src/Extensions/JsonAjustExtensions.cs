@@ -36,8 +36,8 @@ public static class JsonAjustExtensions
   {
     if (json.NotEmpty())
     {
-      foreach (var _intro in _intros)
-        if (json.Contains(_intro)) json = json.Replace(_intro, @""":null");
+      foreach (var intro in _intros)
+        if (json.Contains(intro)) json = json.Replace(intro, @""":null");
     }
     return json;
   }

@@ -66,13 +66,13 @@ namespace DRADANOR.LibDomain.Extensions
             for (int i = 0; i < (listOrig?.Count ?? 0); i++)
             {
                 var valRefe = listOrig[i];
-                var c1nameRefe = valRefe.GetValueFirst();
+                var keyRefe = valRefe.GetValueFirst();
                 var found = false;
                 for (int j = 0; j < (listDest?.Count ?? 0); j++)
                 {
                     var valNova = listDest[j];
-                    var c1nameNova = valNova.GetValueFirst();
-                    if (Equals(c1nameRefe, c1nameNova))
+                    var keyNova = valNova.GetValueFirst();
+                    if (Equals(keyRefe, keyNova))
                     {
                         found = true;
                         matched.Add(j);
@@ -84,7 +84,7 @@ namespace DRADANOR.LibDomain.Extensions
                         }
                     }
                 }
-                if (!found) ret.Add(new ObjectCompareModel { Ent = prop.ReflectedType.Name, Atr = prop.Name, Old = $"{c1nameRefe}" });
+                if (!found) ret.Add(new ObjectCompareModel { Ent = prop.ReflectedType.Name, Atr = prop.Name, Old = $"{keyRefe}" });
             }
             for (int j = 0; j < (listDest?.Count ?? 0); j++)
             {

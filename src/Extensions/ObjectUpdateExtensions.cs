@@ -23,17 +23,17 @@ namespace DRADANOR.LibDomain.Extensions
             var props = typeof(TObj).GetProperties();    //properities
             props.ForEachArray<PropertyInfo>(prop =>                //props
             {
-                var val1 = request.GetValueProp(prop.Name);
-                var val2 = compare.GetValueProp(prop.Name);
+                var valRequest = request.GetValueProp(prop.Name);
+                var valCompare = compare.GetValueProp(prop.Name);
                 if (fields?.Contains(prop.Name) == false) return;               //checked field updated
                 var att = prop.GetJsonIgnoreProp();              //attr-json
                 if (att == null) return;                                        //non att-json
                 //checked ignore fields
                 JsonIgnoreCondition[] vals = new JsonIgnoreCondition[] { JsonIgnoreCondition.WhenWritingDefault, JsonIgnoreCondition.WhenWritingNull };
                 if (!att.Condition.In(vals)) return;  //condition checked
-                if (prop.Name.IsEqualsValue(val1, val2)) return;  //checked-value
+                if (prop.Name.IsEqualsValue(valRequest, valCompare)) return;  //checked-value
                 if (update == null) update = Activator.CreateInstance<TObj>();//instance-insert
-                update.SetValueProp(prop.Name, val1);//value-insert
+                update.SetValueProp(prop.Name, valRequest);//value-insert
             });
             //checked key
             if (update != null)

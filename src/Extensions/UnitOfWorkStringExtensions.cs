@@ -13,8 +13,8 @@ namespace DRADANOR.LibDomain.Extensions
         /// </summary>
         static void SetConnection(this IUnitOfWork unitOfWork, Action<IDbContextConnect> onExec)
         {
-            var repositories = unitOfWork.GetType().GetProperties();
-            foreach (var propInfo in repositories)
+            var properties = unitOfWork.GetType().GetProperties();
+            foreach (var propInfo in properties)
             {
                 var repository = unitOfWork.GetValueProp(propInfo.Name) as IAbstractRepository;
                 var dbContext = repository?.GetDbContext() as IDbContextConnect;

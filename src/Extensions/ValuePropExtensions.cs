@@ -55,7 +55,7 @@ namespace DRADANOR.LibDomain.Extensions
         var isArr = prop.PropertyType.IsValueList();
         var isCls = prop.PropertyType.IsValueObj();
 
-        Func<object> func0 = isMtd
+        Func<object> getValue = isMtd
             ? () => GetValuePropMtd(prop, obj, func)
             : isVal
                 ? () => GetValuePropVal(prop, obj, func)
@@ -65,7 +65,7 @@ namespace DRADANOR.LibDomain.Extensions
                         ? () => GetValuePropCls(prop, obj, func)
                         : (Func<object>)null;
         
-        return func0 != null ? func0() : null;
+        return getValue != null ? getValue() : null;
     }
 
     #region " Value Prop IEnumerable"

@@ -45,11 +45,11 @@ namespace DRADANOR.LibDomain.Extensions
     private static object GetValueRoot<TAttr>(this PropertyInfo prop, object obj, FuncValueRoot<TAttr> func)
         where TAttr : Attribute
     {
-        Func<object> func0 = prop.PropertyType.IsDataType()
+        Func<object> getValue = prop.PropertyType.IsDataType()
             ? () => GetValueRootVal(prop, obj, func)
             : (Func<object>)null;
         
-        return func0 != null ? func0() : null;
+        return getValue != null ? getValue() : null;
     }
 
     #region " Value Root Value"

@@ -18,11 +18,11 @@ namespace DRADANOR.LibDomain.Extensions
         };
 
         // A host without a managed entry assembly gives no entry line.
-        var message = assemblies.Where(assembly => assembly != null).Select(assembly => $"{assembly.GetName().Name} -> {assembly.GetName().Version}");
+        var lines = assemblies.Where(assembly => assembly != null).Select(assembly => $"{assembly.GetName().Name} -> {assembly.GetName().Version}");
 
-        var input = string.Join("\n", message);
-        Logger.Info($"version\n{input}");
-        return input;
+        var versions = string.Join("\n", lines);
+        Logger.Info($"version\n{versions}");
+        return versions;
     }
     #endregion
   }

@@ -25,8 +25,8 @@ namespace DRADANOR.LibDomain.Interfaces
 
             // A null, empty or whitespace-only id is replaced by a newly generated guid, so an Id
             // is always assigned.
-            var idtry = !string.IsNullOrWhiteSpace(id) ? id : GuidExtensions.GetGuid(null);
-            tableUpdate.Id = idtry;
+            var newId = !string.IsNullOrWhiteSpace(id) ? id : GuidExtensions.GetGuid(null);
+            tableUpdate.Id = newId;
             return tableUpdate;
         }
     }

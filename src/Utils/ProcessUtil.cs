@@ -23,8 +23,7 @@ namespace DRADANOR.LibDomain.Utils
             var loggers = new List<string>();
             // Both streams must be redirected, with UseShellExecute false, for the asynchronous
             // line events below to fire.
-            var p = new Process() { StartInfo = new ProcessStartInfo() { FileName = pathProgram, Arguments = argsProgram, CreateNoWindow = true, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = workProgram ?? "" } };
-            using (var process = p)
+            using (var process = new Process() { StartInfo = new ProcessStartInfo() { FileName = pathProgram, Arguments = argsProgram, CreateNoWindow = true, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = workProgram ?? "" } })
             {
                 // Output and error events can arrive on other threads, so lines from the two
                 // streams may interleave in any order.

@@ -43,9 +43,9 @@ namespace DRADANOR.LibDomain.Validations
             var values = EnumExtensions.GetValues<CardType>();
             foreach (var type in values)
             {
-                var atrr = type.GetCardAttr();
-                if (atrr == null) continue;
-                if (Regex.IsMatch(number, atrr.Regex) && atrr.Lengths.Contains(number.Length))
+                var attr = type.GetCardAttr();
+                if (attr == null) continue;
+                if (Regex.IsMatch(number, attr.Regex) && attr.Lengths.Contains(number.Length))
                     return type;
             }
             return null;

@@ -34,8 +34,8 @@ namespace DRADANOR.LibDomain.Consumers.Bridge {
             var retClient = ((object)json).GetResponseClient(
                 RestType.Post, _site, node, auth, ContType.Json);
             var statusCode = retClient.GetStatusCode();
-            var json2 = statusCode.IsExecute() ? retClient.GetResponseText() : null;
-            return !statusCode.IsExecute() ? default : json2.GetObjectFromJson<TResp>();
+            var responseText = statusCode.IsExecute() ? retClient.GetResponseText() : null;
+            return !statusCode.IsExecute() ? default : responseText.GetObjectFromJson<TResp>();
         }
 
         public static ExecBridgeModel.Root GetBridgeExec(
@@ -231,8 +231,8 @@ namespace DRADANOR.LibDomain.Consumers.Bridge {
             var contType = contPar ?? request.GetContType();
             var requestUri = site.GetRequestUri(node).ToStr();
             var contTypeStr = contType.GetDataType();
-            var data = contType.GetForm(request).Cast<ValueModelStr>();
-            var form = contType.GetData(request);
+            var formData = contType.GetForm(request).Cast<ValueModelStr>();
+            var body = contType.GetData(request);
 
             return new PontBridgeModel.Root {
                 method = rest.ToStr(),
@@ -240,8 +240,8 @@ namespace DRADANOR.LibDomain.Consumers.Bridge {
                 headers = null,
                 @params = null,
                 contentType = contTypeStr,
-                formData = data,
-                body = form,
+                formData = formData,
+                body = body,
             };
         }
 

@@ -55,8 +55,8 @@ namespace DRADANOR.LibDomain.Consumers.Request {
             content = string.Empty;
             contentType = string.Empty;
             using (var handler = new HttpClientHandler()) {
-                using (var Client = new HttpClient(handler)) {
-                    var response = Client.SendAsync(requestMessage).Result;
+                using (var client = new HttpClient(handler)) {
+                    var response = client.SendAsync(requestMessage).Result;
                     statusCode = response?.StatusCode ?? 0;
                     content = response?.Content.ReadAsStringAsync().Result;
                     contentType = response?.Content.Headers.ContentType?.ToString();
