@@ -10,11 +10,7 @@ namespace DRADANOR.LibDomain.Attributes
         /// all and pass.
         /// </summary>
         public static bool Validate(this ParamDataAttribute attr, string value) {
-            var parteComma = attr.Value.GetPartes(",");
-            var parteHyphen = attr.Value.GetPartes("-");
-            var areComma = value.GetPartes(",");
-
-            System.Func<string, bool> result = attr.Type switch
+            System.Func<string, bool> validator = attr.Type switch
             {
                 ParamDataType.Str => (v) => attr.ValidateStr(v),
                 ParamDataType.Bool => (v) => attr.ValidateBool(v),
@@ -28,8 +24,8 @@ namespace DRADANOR.LibDomain.Attributes
                 _ => null
             };
 
-            if (result == null) return true;
-            return result(value);
+            if (validator == null) return true;
+            return validator(value);
         }
 
         private static bool ValidateStr(this ParamDataAttribute attr, string value)

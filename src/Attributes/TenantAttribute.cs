@@ -21,8 +21,7 @@ namespace DRADANOR.LibDomain.Attributes
         /// </summary>
         public static TenantAttribute GetTenantAttr(this System.Type type)
         {
-            var attr = type.GetCustomAttribute<TenantAttribute>();
-            return attr ?? null;
+            return type.GetCustomAttribute<TenantAttribute>();
         }
 
         public static TenantAttribute GetTenantAttr(this object obj)

@@ -56,7 +56,7 @@ namespace DRADANOR.LibDomain.Configurations
             // with status 400 instead.
             context.Result = new JsonResult(_notifications.AllNotificationMessages(_configuration, headerLanguage))
             {
-                StatusCode = 400
+                StatusCode = StatusCodes.Status400BadRequest
             };
         }
     }

@@ -1,3 +1,5 @@
+using DRADANOR.LibDomain.Extensions;
+
 namespace DRADANOR.LibDomain.Consumers
 {
 	/// <summary>
@@ -37,9 +39,9 @@ namespace DRADANOR.LibDomain.Consumers
 		public static TConsumer WithPageCurr<TConsumer>(this TConsumer cons, int value) where TConsumer : IConsumerPageBase
 		{
 			// Zero or negative values become page 1.
-			var paCu = value > 0 ? value : 1;
+			var pageCurr = value > 0 ? value : PaginaConsts.PageIni;
 
-			cons.PageCurr = paCu;
+			cons.PageCurr = pageCurr;
 
 			return cons;
 		}
@@ -47,9 +49,9 @@ namespace DRADANOR.LibDomain.Consumers
 		public static TConsumer WithPageSize<TConsumer>(this TConsumer cons, int value) where TConsumer : IConsumerPageBase
 		{
 			// Zero or negative values become 100 per page.
-			var paCu = value > 0 ? value : 100;
+			var pageSize = value > 0 ? value : PaginaConsts.SizeDef;
 
-			cons.PageSize = paCu;
+			cons.PageSize = pageSize;
 
 			return cons;
 		}
@@ -88,13 +90,11 @@ namespace DRADANOR.LibDomain.Consumers
 		{
 			if (cons.PageCurr <= 0) cons.PageCurr = 1;
 
-			if (cons.PageSize <= 0) cons.PageSize = 100;
+			if (cons.PageSize <= 0) cons.PageSize = PaginaConsts.SizeDef;
 
 			var totItems = cons.ItemTotal;
 
 			var totPages = cons.PageTotal;
-
-			var curPage = cons.PageCurr;
 
 			var sizPage = cons.PageSize;
 

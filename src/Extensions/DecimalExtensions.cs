@@ -18,9 +18,8 @@ namespace DRADANOR.LibDomain.Extensions
 			if (!digits.HasValue) digits = 2;
 			// Values outside the decimal range throw an OverflowException.
 			decimal temp = (decimal)value * (decimal)multi;
-			temp = Math.Round((decimal)temp,digits.Value);
-			var result = (double)temp;
-			return result;
+			temp = Math.Round(temp,digits.Value);
+			return (double)temp;
 		}
 
 		public static double MULT(this double value, double? multi, int? digits = default) 
@@ -31,9 +30,8 @@ namespace DRADANOR.LibDomain.Extensions
 			if (!digits.HasValue) digits = 3;
 			// Dividing by zero returns 0 instead of throwing. The default precision is 3 places.
 			decimal temp = divisor != 0 ? (decimal)value / (decimal)divisor : 0M;
-			temp = Math.Round((decimal)temp,digits.Value);
-			var result = (double)temp;
-			return result;
+			temp = Math.Round(temp,digits.Value);
+			return (double)temp;
 		}
 
 		public static double DIV(this double value, double? divisor, int? digits = default) 

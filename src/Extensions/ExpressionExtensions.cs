@@ -38,7 +38,7 @@ namespace DRADANOR.LibDomain.Extensions
                 System.Console.WriteLine(err.ErrorText);
             return results.Errors.Count > 0 || results.CompiledAssembly == null ? null :
                 results.CompiledAssembly.GetType(ExpressionClass) is Type _type ?
-                    (object)GetValue() : null;
+                    GetValue() : null;
             //local
             object GetValue()
             {

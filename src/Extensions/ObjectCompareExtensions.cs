@@ -26,7 +26,6 @@ namespace DRADANOR.LibDomain.Extensions
                 object valNova = propDest.GetValue(objDest);
 
                 var compareTipo = propOrig.GetObjectCompareType();
-                var compareTipoNov = propDest.GetObjectCompareType();
 
                 ObjectCompareModel[] regs = null;
                 switch (compareTipo)

@@ -40,9 +40,8 @@ namespace DRADANOR.LibDomain.Extensions
             {
                 props.ForEachArray<PropertyInfo>(prop =>
                 {
-                    var val1 = request.GetValueProp(prop.Name);
-                    var val2 = compare.GetValueProp(prop.Name);
-                    if (prop.IsFieldKey()) { update.SetValueProp(prop.Name, val1); } //update key
+                    var valRequest = request.GetValueProp(prop.Name);
+                    if (prop.IsFieldKey()) { update.SetValueProp(prop.Name, valRequest); } //update key
                 });
             }
             return update;

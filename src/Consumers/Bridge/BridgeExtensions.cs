@@ -31,7 +31,7 @@ namespace DRADANOR.LibDomain.Consumers.Bridge {
                 .WithValue("auth", _apiKey);
             // debug
             Console.WriteLine("BridgeModel -> {0}", node);
-            var retClient = ((object)json).GetResponseClient(
+            var retClient = json.GetResponseClient(
                 RestType.Post, _site, node, auth, ContType.Json);
             var statusCode = retClient.GetStatusCode();
             var responseText = statusCode.IsExecute() ? retClient.GetResponseText() : null;
@@ -294,7 +294,6 @@ namespace DRADANOR.LibDomain.Consumers.Bridge {
           string msg = null,
           string b64 = null,
           string type = null) {
-            var dados = request.GetDictItem();
             return new WhatsBridgeModel.Root {
                 site = site,
                 auth = auth,

@@ -53,9 +53,6 @@ namespace RENTETIX.Domain.Extensions
         /// </summary>
         private static string GetOrderItem<TItem>(this TItem item, string field) {
             var value = item.GetValueProp(field);
-            if (value is DateTime?) value = (DateTime?)value;
-            if (value is double?) value = (double?)value;
-            if (value is int?) value = (int?)value;
             string result;
             // Dates use a fixed-width year-first format so text order matches time order; numbers
             // are shifted to be non-negative, so -5 sorts before -3 and both before 2.
